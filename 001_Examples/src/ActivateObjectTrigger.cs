@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ActivateObjectTrigger : MonoBehaviour {
+
+	public bool isCamera;
+	// Use this for initialization
+	void Start () {
+	}
+
+}

@@ -1,0 +1,27 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class GroundAndWallProperties : MonoBehaviour 
+{
+    public GameObject thePlayer;
+    public PhysicMaterial thePhysicsMaterial;
+
+	// Use this for initialization
+	void Start () 
+    {
+	    thePlayer = GameObject.Find("SPPlayer1");
+	}
+    
+    void FixedUpdate()
+    {
+        if(thePlayer != null)
+        {
+            // The collider's material is cleared every physics step whenever SPPlayer1 exists; the
+            // assigned material is never applied.
+            gameObject.GetComponent<Collider>().sharedMaterial = null;
+        }
+    }
+
+}

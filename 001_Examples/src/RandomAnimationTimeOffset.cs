@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour; Start is empty.
+/// </summary>
+public class RandomAnimationTimeOffset : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	}
+}
