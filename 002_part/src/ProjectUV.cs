@@ -3,6 +3,7 @@ using System;
 using System.Reflection;
 using System.Linq;
 
+namespace ProjectUV {
 
 [ExecuteInEditMode, System.SerializableAttribute()]
 [AddComponentMenu("Project UV/Project UV from Camera")]
@@ -407,4 +408,5 @@ public class restoreUVs : MonoBehaviour{
         // Clearing mf makes a second Restore a no-op until Backup runs again.
         mf=null;
     }
+}
 }

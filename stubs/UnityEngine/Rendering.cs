@@ -1,0 +1,400 @@
+// Stand-in for the Unity engine's cameras (real projection between world, viewport and screen points) and
+// its rendering, lighting, GUI, audio, particle and animation components, which are inert: they hold the
+// values the scripts set and draw or play nothing.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
+    public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
+    public enum TransparencySortMode { Default, Perspective, Orthographic }
+    public enum FilterMode { Point, Bilinear, Trilinear }
+    public enum TextureWrapMode { Repeat, Clamp }
+    public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum LightType { Spot, Directional, Point, Area }
+    public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+
+    public class Camera : Behaviour
+    {
+        static readonly List<Camera> none = new List<Camera>();
+        internal static void ResetStatics() { }
+        public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, orthographicSize = 5, depth;
+        public bool orthographic;
+        public Rect rect = new Rect(0, 0, 1, 1);
+        public Color backgroundColor = Color.black;
+        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
+        public int cullingMask = -1, eventMask = -1;
+        public TransparencySortMode transparencySortMode;
+        public DepthTextureMode depthTextureMode;
+        public RenderTexture targetTexture;
+        float? aspectOverride;
+
+        public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
+        public static Camera current => main;
+        public static Camera[] allCameras => Object.FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray();
+        public static int allCamerasCount => allCameras.Length;
+
+        public Rect pixelRect
+        {
+            get => new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height);
+            set => rect = new Rect(value.x / Screen.width, value.y / Screen.height, value.width / Screen.width, value.height / Screen.height);
+        }
+        public int pixelWidth => (int)pixelRect.width;
+        public int pixelHeight => (int)pixelRect.height;
+        public float aspect
+        {
+            get => aspectOverride ?? (pixelRect.height > 0 ? pixelRect.width / pixelRect.height : 1);
+            set => aspectOverride = value;
+        }
+        public void ResetAspect() => aspectOverride = null;
+        public void Render() { }
+
+        // half sizes of the view at distance z in front of the camera
+        Vector2 HalfView(float z)
+        {
+            float h = orthographic ? orthographicSize : z * Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
+            return new Vector2(h * aspect, h);
+        }
+
+        public Vector3 WorldToViewportPoint(Vector3 p)
+        {
+            Vector3 local = Quaternion.Inverse(transform.rotation) * (p - transform.position);
+            Vector2 half = HalfView(local.z);
+            if (!orthographic && Math.Abs(local.z) < 1e-6f) half = HalfView(1e-6f);
+            return new Vector3(0.5f + local.x / (2 * half.x), 0.5f + local.y / (2 * half.y), local.z);
+        }
+        public Vector3 ViewportToWorldPoint(Vector3 v)
+        {
+            Vector2 half = HalfView(v.z);
+            var local = new Vector3((v.x - 0.5f) * 2 * half.x, (v.y - 0.5f) * 2 * half.y, v.z);
+            return transform.position + transform.rotation * local;
+        }
+        public Vector3 ViewportToScreenPoint(Vector3 v) { Rect r = pixelRect; return new Vector3(r.x + v.x * r.width, r.y + v.y * r.height, v.z); }
+        public Vector3 ScreenToViewportPoint(Vector3 s) { Rect r = pixelRect; return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z); }
+        public Vector3 WorldToScreenPoint(Vector3 p) => ViewportToScreenPoint(WorldToViewportPoint(p));
+        public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(ScreenToViewportPoint(s));
+        public Ray ViewportPointToRay(Vector3 v)
+        {
+            Vector3 near = ViewportToWorldPoint(new Vector3(v.x, v.y, nearClipPlane)), far = ViewportToWorldPoint(new Vector3(v.x, v.y, farClipPlane));
+            return new Ray(near, far - near);
+        }
+        public Ray ScreenPointToRay(Vector3 s) => ViewportPointToRay(ScreenToViewportPoint(s));
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) => new Shader { name = name };
+        public static int PropertyToID(string name) => name.GetHashCode();
+    }
+
+    public class Texture : Object
+    {
+        public int width, height;
+        public FilterMode filterMode;
+        public TextureWrapMode wrapMode;
+    }
+    public class Texture2D : Texture
+    {
+        Color[] pixels;
+        public Texture2D(int width, int height) { this.width = width; this.height = height; pixels = new Color[width * height]; }
+        public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
+        public Texture2D() : this(2, 2) { }
+        public void SetPixel(int x, int y, Color c) => pixels[y * width + x] = c;
+        public Color GetPixel(int x, int y) => pixels[y * width + x];
+        public void ReadPixels(Rect source, int destX, int destY) { }
+        public void Apply() { }
+        public byte[] EncodeToPNG() => new byte[0];
+    }
+    public class RenderTexture : Texture
+    {
+        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+        public static RenderTexture active;
+    }
+    public class MovieTexture : Texture
+    {
+        public bool isPlaying { get; private set; }
+        public bool loop;
+        public AudioClip audioClip;
+        public void Play() => isPlaying = true;
+        public void Stop() => isPlaying = false;
+        public void Pause() => isPlaying = false;
+    }
+    public class Sprite : Object { public Texture2D texture; public Rect rect; }
+    public class Font : Object { }
+
+    public class Material : Object
+    {
+        readonly Dictionary<string, object> props = new Dictionary<string, object>();
+        public Shader shader;
+        public int renderQueue = 2000;
+        public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source) { shader = source.shader; renderQueue = source.renderQueue; name = source.name; props = new Dictionary<string, object>(source.props); }
+        T Get<T>(string key, T fallback) => props.TryGetValue(key, out var v) ? (T)v : fallback;
+        public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
+        public Texture mainTexture { get => GetTexture("_MainTex"); set => SetTexture("_MainTex", value); }
+        public Vector2 mainTextureOffset { get => GetTextureOffset("_MainTex"); set => SetTextureOffset("_MainTex", value); }
+        public Vector2 mainTextureScale { get => GetTextureScale("_MainTex"); set => SetTextureScale("_MainTex", value); }
+        public Color GetColor(string p) => Get(p, Color.white);
+        public void SetColor(string p, Color c) => props[p] = c;
+        public float GetFloat(string p) => Get(p, 0f);
+        public void SetFloat(string p, float f) => props[p] = f;
+        public int GetInt(string p) => (int)GetFloat(p);
+        public void SetInt(string p, int i) => props[p] = (float)i;
+        public Vector4 GetVector(string p) => Get(p, Vector4.zero);
+        public void SetVector(string p, Vector4 v) => props[p] = v;
+        public Texture GetTexture(string p) => Get<Texture>(p, null);
+        public void SetTexture(string p, Texture t) => props[p] = t;
+        public Vector2 GetTextureOffset(string p) => Get(p + "_ST_offset", Vector2.zero);
+        public void SetTextureOffset(string p, Vector2 v) => props[p + "_ST_offset"] = v;
+        public Vector2 GetTextureScale(string p) => Get(p + "_ST_scale", Vector2.one);
+        public void SetTextureScale(string p, Vector2 v) => props[p + "_ST_scale"] = v;
+        public bool HasProperty(string p) => true;
+        public void EnableKeyword(string k) { }
+        public void DisableKeyword(string k) { }
+    }
+
+    public class Renderer : Component
+    {
+        Material[] shared = { new Material((Shader)null) { name = "Default-Material" } };
+        bool instanced;
+        public bool enabled = true, receiveShadows = true;
+        public int sortingOrder;
+        public string sortingLayerName = "Default";
+        public bool isVisible => enabled && gameObject.activeInHierarchy;
+        public Material sharedMaterial { get => shared.Length > 0 ? shared[0] : null; set { shared = new[] { value }; instanced = false; } }
+        public Material[] sharedMaterials { get => shared; set { shared = value; instanced = false; } }
+        /// <summary>As in Unity: the first read makes this renderer its own copies, named "... (Instance)".</summary>
+        public Material material { get => materials.Length > 0 ? materials[0] : null; set { shared = new[] { value }; instanced = true; } }
+        public Material[] materials
+        {
+            get
+            {
+                if (!instanced) { shared = shared.Select(m => m == null ? null : new Material(m) { name = m.name + " (Instance)" }).ToArray(); instanced = true; }
+                return shared;
+            }
+            set { shared = value; instanced = true; }
+        }
+        public Bounds bounds
+        {
+            get
+            {
+                var mesh = gameObject.GetComponent<MeshFilter>()?.sharedMesh;
+                Bounds local = mesh != null ? mesh.bounds : new Bounds(Vector3.zero, Vector3.one);
+                Vector3 s = Vector3.Scale(local.size, transform.lossyScale);
+                return new Bounds(transform.TransformPoint(local.center), new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)));
+            }
+        }
+    }
+    public class MeshRenderer : Renderer { }
+    public class SkinnedMeshRenderer : Renderer { }
+    public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; public bool flipX, flipY; }
+    public class LineRenderer : Renderer { }
+    public class TrailRenderer : Renderer { public float time = 5; }
+
+    public class Mesh : Object
+    {
+        Vector3[] verts = new Vector3[0];
+        public Vector2[] uv = new Vector2[0], uv2 = new Vector2[0];
+        public Vector3[] normals = new Vector3[0];
+        public int[] triangles = new int[0];
+        public Color[] colors = new Color[0];
+        public Bounds bounds;
+        public Vector3[] vertices { get => (Vector3[])verts.Clone(); set { verts = (Vector3[])value.Clone(); RecalculateBounds(); } }
+        public int vertexCount => verts.Length;
+        public void RecalculateBounds()
+        {
+            if (verts.Length == 0) { bounds = new Bounds(); return; }
+            var b = new Bounds(verts[0], Vector3.zero);
+            foreach (var v in verts) b.Encapsulate(v);
+            bounds = b;
+        }
+        public void RecalculateNormals() { }
+        public void Optimize() { }
+        public void Clear() { verts = new Vector3[0]; uv = new Vector2[0]; triangles = new int[0]; }
+    }
+    public class MeshFilter : Component
+    {
+        Mesh shared, own;
+        public Mesh sharedMesh { get => own ?? shared; set { shared = value; own = null; } }
+        /// <summary>As in Unity: the first read gives this filter its own copy of the shared mesh.</summary>
+        public Mesh mesh
+        {
+            get
+            {
+                if (own == null && shared != null)
+                    own = new Mesh { name = shared.name + " Instance", vertices = shared.vertices, uv = (Vector2[])shared.uv.Clone(), uv2 = (Vector2[])shared.uv2.Clone(), triangles = (int[])shared.triangles.Clone(), normals = (Vector3[])shared.normals.Clone() };
+                return own;
+            }
+            set { own = value; }
+        }
+    }
+    public class TextMesh : Component { public string text = ""; public Color color = Color.white; public int fontSize; public Font font; }
+
+    public class Light : Behaviour
+    {
+        public float intensity = 1, range = 10, spotAngle = 30, shadowStrength = 1;
+        public Color color = Color.white;
+        public LightType type = LightType.Point;
+        public int cullingMask = -1;
+    }
+    public class Skybox : Behaviour { public Material material; }
+
+    public static class RenderSettings
+    {
+        public static bool fog;
+        public static Color fogColor = Color.gray, ambientLight = Color.gray;
+        public static float fogDensity = 0.01f, fogStartDistance, fogEndDistance = 300;
+        public static Material skybox;
+    }
+
+    public static class Gizmos
+    {
+        public static Color color = Color.white;
+        public static void DrawCube(Vector3 center, Vector3 size) { }
+        public static void DrawWireCube(Vector3 center, Vector3 size) { }
+        public static void DrawSphere(Vector3 center, float radius) { }
+        public static void DrawLine(Vector3 a, Vector3 b) { }
+    }
+
+    public static class Graphics
+    {
+        public static void Blit(Texture source, RenderTexture dest) { }
+        public static void Blit(Texture source, RenderTexture dest, Material mat) { }
+    }
+
+    [Serializable]
+    public class GUIStyle
+    {
+        public int fontSize;
+        public FontStyle fontStyle;
+        public TextAnchor alignment;
+        public Font font;
+        public bool wordWrap;
+        public GUIStyleState normal = new GUIStyleState();
+        public GUIStyle() { }
+        public GUIStyle(GUIStyle other) { fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; font = other.font; }
+    }
+    [Serializable] public class GUIStyleState { public Color textColor = Color.white; public Texture2D background; }
+    public class GUIContent { public string text; public Texture image; public GUIContent(string text) { this.text = text; } }
+    public class GUISkin : Object
+    {
+        public Font font;
+        public GUIStyle label = new GUIStyle(), button = new GUIStyle(), box = new GUIStyle();
+    }
+
+    /// <summary>Immediate-mode GUI: draws nothing; a button is never clicked.</summary>
+    public static class GUI
+    {
+        public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
+        public static int depth;
+        public static bool enabled = true;
+        public static GUISkin skin = new GUISkin();
+        public static Matrix4x4 matrix = Matrix4x4.identity;
+        public static void Label(Rect r, string text) { }
+        public static void Label(Rect r, string text, GUIStyle style) { }
+        public static void Label(Rect r, Texture image) { }
+        public static void Box(Rect r, string text) { }
+        public static void Box(Rect r, string text, GUIStyle style) { }
+        public static bool Button(Rect r, string text) => false;
+        public static bool Button(Rect r, string text, GUIStyle style) => false;
+        public static void DrawTexture(Rect r, Texture t) { }
+        public static void DrawTexture(Rect r, Texture t, ScaleMode mode) { }
+        public static void DrawTexture(Rect r, Texture t, ScaleMode mode, bool alphaBlend) { }
+        public static void DrawTexture(Rect r, Texture t, ScaleMode mode, bool alphaBlend, float aspect) { }
+        public static void DrawTextureWithTexCoords(Rect r, Texture t, Rect texCoords) { }
+        public static void DrawTextureWithTexCoords(Rect r, Texture t, Rect texCoords, bool alphaBlend) { }
+    }
+    public static class GUILayout
+    {
+        public static void Label(string text, params object[] options) { }
+        public static bool Button(string text, params object[] options) => false;
+    }
+
+    public class AudioClip : Object { public float length; public int samples, frequency = 44100, channels = 2; }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1, pitch = 1, time, spatialBlend, panStereo, minDistance = 1, maxDistance = 500, dopplerLevel = 1;
+        public bool loop, mute, playOnAwake = true, ignoreListenerPause, ignoreListenerVolume, bypassEffects;
+        public int priority = 128;
+        public bool isPlaying { get; private set; }
+        public void Play() { isPlaying = true; time = 0; }
+        public void Play(ulong delay) => Play();
+        public void PlayDelayed(float delay) => Play();
+        public void PlayOneShot(AudioClip c) { }
+        public void PlayOneShot(AudioClip c, float volumeScale) { }
+        public void Stop() { isPlaying = false; time = 0; }
+        public void Pause() => isPlaying = false;
+        public void UnPause() => isPlaying = true;
+        void Awake() { if (playOnAwake && clip != null) Play(); }
+    }
+    public class AudioListener : Behaviour { public static float volume = 1; public static bool pause; }
+    public class AudioReverbFilter : Behaviour { public float room = -1000, dryLevel, decayTime = 1.49f, reverbLevel = -2602; }
+    public class AudioLowPassFilter : Behaviour { public float cutoffFrequency = 5000, lowpassResonanceQ = 1; }
+    public class AudioHighPassFilter : Behaviour { public float cutoffFrequency = 5000, highpassResonanceQ = 1; }
+    public class AudioEchoFilter : Behaviour { public float delay = 500, decayRatio = 0.5f, wetMix = 1, dryMix = 1; }
+    public class AudioDistortionFilter : Behaviour { public float distortionLevel = 0.5f; }
+    public class AudioChorusFilter : Behaviour { }
+
+    public class Animator : Behaviour
+    {
+        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+        public float speed = 1;
+        public RuntimeAnimatorController runtimeAnimatorController;
+        public void SetBool(string n, bool v) => parameters[n] = v;
+        public bool GetBool(string n) => parameters.TryGetValue(n, out var v) && (bool)v;
+        public void SetFloat(string n, float v) => parameters[n] = v;
+        public float GetFloat(string n) => parameters.TryGetValue(n, out var v) ? (float)v : 0;
+        public void SetInteger(string n, int v) => parameters[n] = v;
+        public int GetInteger(string n) => parameters.TryGetValue(n, out var v) ? (int)v : 0;
+        public void SetTrigger(string n) => parameters[n] = true;
+        public void ResetTrigger(string n) => parameters.Remove(n);
+        public void Play(string state) => parameters["state"] = state;
+        public void Play(string state, int layer) => Play(state);
+        public void Play(string state, int layer, float normalizedTime) => Play(state);
+    }
+    public class RuntimeAnimatorController : Object { }
+    public class AnimationClip : Object { public float length; }
+    public class AnimationState { public float speed = 1, time, normalizedTime; public string name; }
+    public class Animation : Behaviour
+    {
+        public AnimationClip clip;
+        public bool playAutomatically = true;
+        public bool isPlaying { get; private set; }
+        public bool Play() { isPlaying = true; return true; }
+        public bool Play(string name) { isPlaying = true; return true; }
+        public void Stop() => isPlaying = false;
+        public bool IsPlaying(string name) => isPlaying;
+        public AnimationState this[string name] => new AnimationState { name = name };
+    }
+
+    public class ParticleSystem : Component
+    {
+        public bool isPlaying { get; private set; }
+        public bool isStopped => !isPlaying;
+        public bool isPaused { get; private set; }
+        public bool playOnAwake = true, loop = true;
+        public float emissionRate = 10, startSpeed = 5, startLifetime = 5, startSize = 1, startDelay, duration = 5, playbackSpeed = 1, gravityModifier, startRotation;
+        public Color startColor = Color.white;
+        public int maxParticles = 1000;
+        public bool enableEmission = true;
+        public int particleCount { get; private set; }
+        public void Play() { isPlaying = true; isPaused = false; }
+        public void Play(bool withChildren) => Play();
+        public void Stop() => isPlaying = false;
+        public void Stop(bool withChildren) => Stop();
+        public void Pause() { isPaused = true; isPlaying = false; }
+        public void Clear() => particleCount = 0;
+        public void Emit(int count) => particleCount += count;
+        public void Simulate(float t) { }
+        public int GetParticles(Particle[] particles) => Math.Min(particleCount, particles.Length);
+        public void SetParticles(Particle[] particles, int size) => particleCount = size;
+        public struct Particle { public Vector3 position, velocity; public float lifetime, startLifetime, size; public Color32 color; }
+    }
+    public class ParticleSystemRenderer : Renderer { }
+}

@@ -1,0 +1,32 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void TitleSingletonsSurviveALoadAndSecondCopiesGo()
+    {
+        TestGame.StartTitle();
+        var control = GameControl.control;
+        TestGame.SceneManagerLoad(TitleScene.Chapters[1]);
+        foreach (var name in new[] { "GameControl", "Watermark", "InputMethodTracker", "SaveAndLoadManager", "InputBroker" })
+            Assert.NotNull(GameObject.Find(name));
+        Assert.Null(GameObject.Find("MainMenu"));
+
+        // Back at the title, its scene brings new copies of the singletons; only the first ones stay.
+        TestGame.SceneManagerLoad(TitleScene.Name);
+        EngineHost.Step(2);
+        Assert.Same(control, GameControl.control);
+        Assert.Single(Object.FindObjectsOfType<GameControl>());
+        Assert.Single(Object.FindObjectsOfType<Watermark>());
+        Assert.Single(Object.FindObjectsOfType<InputBroker>());
+        // A SaveAndLoadManager copy goes only once the kept one holds a saved level.
+        Assert.Equal(2, Object.FindObjectsOfType<SaveAndLoadManager>().Length);
+        GameObject.Find("SaveAndLoadManager").GetComponent<SaveAndLoadManager>().SaveCurrentSPLevel();
+        TestGame.SceneManagerLoad(TitleScene.Name);
+        EngineHost.Step(2);
+        Assert.Equal(2, Object.FindObjectsOfType<SaveAndLoadManager>().Length);
+        TestGame.NoErrors();
+    }
+}
