@@ -134,7 +134,11 @@ namespace UnityEngine
         internal static bool Cast(Collider c, Ray ray, float maxDistance, out RaycastHit hit)
         {
             hit = default;
-            if (!c.bounds.IntersectRay(ray, out float d) || d > maxDistance) return false;
+            Bounds b = c.bounds;
+            Vector3 o = ray.origin, lo = b.min, hi = b.max;
+            // As in Unity, a ray that starts inside a collider does not hit it.
+            if (o.x > lo.x && o.x < hi.x && o.y > lo.y && o.y < hi.y && o.z > lo.z && o.z < hi.z) return false;
+            if (!b.IntersectRay(ray, out float d) || d > maxDistance) return false;
             Vector3 p = ray.GetPoint(d), n = Vector3.zero, rel = p - c.bounds.center, e = c.bounds.extents;
             int axis = 0; float best = -1;
             for (int i = 0; i < 3; i++) { float q = e[i] > 0 ? Math.Abs(rel[i]) / e[i] : 1; if (q > best) { best = q; axis = i; } }

@@ -1,0 +1,215 @@
+using System;
+using UnityEngine;
+using UnityEngine.UI;
+using Kino;
+
+/// <summary>
+/// A small level as a level's scene file would hold it: the player SPPlayer1 with its scripts and
+/// child sprites, the camera SPCamera1 following it with its OnCamDetector and pause menu, and
+/// ground boxes tagged Ground on the ground layer.
+/// </summary>
+static class TestLevel
+{
+    public const int GroundLayer = 8;
+    public static GameObject Player, Camera, Detector, PauseMenuObject;
+
+    public static string Scene() => "World01Level02SECTR";
+
+    public static GameObject Make(string name, Transform parent = null, string tag = null)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.SetParent(parent, false);
+        if (tag != null) go.tag = tag;
+        return go;
+    }
+
+    public static GameObject Box(string name, Vector3 position, Vector3 size, string tag = null, bool trigger = false, int layer = 0)
+    {
+        var go = Make(name, null, tag);
+        go.layer = layer;
+        go.transform.position = position;
+        go.transform.localScale = size;
+        go.AddComponent<BoxCollider>().isTrigger = trigger;
+        go.AddComponent<MeshRenderer>();
+        return go;
+    }
+
+    public static GameObject Ground(Vector3 position, Vector3 size)
+    {
+        var ground = Box("Ground", position, size, "Ground", false, GroundLayer);
+        Make("GroundVisuals", ground.transform).AddComponent<MeshRenderer>();
+        var zone = Make("NoUnlockCamZone", ground.transform, "NoUnlockCamZone");
+        zone.AddComponent<BoxCollider>().isTrigger = true;
+        LinkAssets(ground.AddComponent<GroundEdgeControl>());
+        return ground;
+    }
+
+    /// <summary>A blank stand-in for a prefab or art asset that the inspector would link: inactive, with the parts effects use.</summary>
+    public static GameObject Prefab(string name)
+    {
+        var go = Make(name);
+        go.AddComponent<MeshRenderer>();
+        go.AddComponent<ParticleSystem>();
+        go.AddComponent<AudioSource>();
+        go.AddComponent<Light>();
+        go.AddComponent<TextMesh>();
+        go.AddComponent<StopParticleAfterXSeconds>();
+        go.SetActive(false);
+        return go;
+    }
+
+    /// <summary>Links every unset GameObject, Material[], Texture2D and pool field of a script to blank assets, but those named in keep.</summary>
+    public static void LinkAssets(Component c, int poolSize = 3, params string[] keep)
+    {
+        foreach (var f in c.GetType().GetFields())
+        {
+            if (Array.IndexOf(keep, f.Name) >= 0) continue;
+            object v = f.GetValue(c);
+            if (f.FieldType == typeof(GameObject) && (GameObject)v == null) f.SetValue(c, Prefab(f.Name));
+            else if (f.FieldType == typeof(Material) && v == null) f.SetValue(c, new Material((Shader)null) { name = f.Name });
+            else if (f.FieldType == typeof(Texture2D) && v == null) f.SetValue(c, new Texture2D(1, 1) { name = f.Name });
+            else if (f.FieldType == typeof(Texture2D[]) && ((Array)v).Length == 0) f.SetValue(c, new[] { new Texture2D(1, 1), new Texture2D(1, 1) });
+            else if (f.FieldType == typeof(Material[]) && ((Array)v).Length == 0)
+                f.SetValue(c, new[] { new Material((Shader)null) { name = f.Name + "0" }, new Material((Shader)null) { name = f.Name + "1" }, new Material((Shader)null) { name = f.Name + "2" }, new Material((Shader)null) { name = f.Name + "3" } });
+            else if (f.FieldType == typeof(GameObject[]) && ((Array)v).Length == 0 && f.Name.StartsWith("pooled")) f.SetValue(c, new GameObject[poolSize]);
+            else if (f.FieldType == typeof(AudioSource) && v == null) f.SetValue(c, Prefab(f.Name).GetComponent<AudioSource>());
+            else if (f.FieldType == typeof(AudioSource[]) && ((Array)v).Length == 0) f.SetValue(c, new[] { Prefab(f.Name).GetComponent<AudioSource>() });
+        }
+    }
+
+    /// <summary>Loads a level with the player standing at the origin on a wide ground box; extra adds the level's own objects.</summary>
+    public static void Load(string scene = "World01Level02SECTR", Action extra = null)
+    {
+        TestGame.Level(scene, () =>
+        {
+            Ground(new Vector3(0, -1.5f, 0), new Vector3(40, 2, 2));
+            BuildCamera();
+            BuildPlayer();
+            Link();
+            extra?.Invoke();
+        });
+        EngineHost.Step(30);
+    }
+
+    static void BuildCamera()
+    {
+        Camera = Make("SPCamera1", null, "MainCamera");
+        Camera.transform.position = new Vector3(0, 0, -10);
+        Camera.AddComponent<UnityEngine.Camera>();
+        foreach (var t in new[] { typeof(AudioListener), typeof(NoiseEffect), typeof(GrayscaleEffect), typeof(AnalogGlitch), typeof(DigitalGlitch),
+                                  typeof(Vignetting), typeof(Fisheye), typeof(Bloom), typeof(CameraMotionBlur), typeof(BlurEffect), typeof(SunShafts),
+                                  typeof(ColorCorrectionCurves), typeof(FadeInOutGUI), typeof(AudioSource) })
+            Camera.AddComponent(t);
+        Camera.AddComponent<ScreenOverlay>();
+        Camera.AddComponent<SPCameraFollowObject>().distanceFromPlayer = 10;
+
+        Detector = Make("OnCamDetector", Camera.transform);
+        Detector.transform.localPosition = new Vector3(0, 0, 10);
+        Detector.transform.localScale = new Vector3(20, 11, 4);
+        Detector.AddComponent<BoxCollider>().isTrigger = true;
+        Detector.AddComponent<Rigidbody>().isKinematic = true;
+        Detector.AddComponent<OnCamDetector>();
+
+        PauseMenuObject = Make("GUI - PauseMenu", Camera.transform);
+        var menu = Make("PauseMenu", PauseMenuObject.transform);
+        menu.SetActive(false);
+        PauseMenuObject.AddComponent<AudioSource>();
+        PauseMenuObject.AddComponent<Blink>();
+        PauseMenuObject.AddComponent<PauseMenu>(p =>
+        {
+            p.pauseMenu = menu;
+            p.playerCamera = Camera;
+            p.iconHandle = Make("IconHandle", menu.transform);
+            p.iconText = Make("IconText", menu.transform);
+            p.iconText.AddComponent<Text>();
+            p.confirmationText = Make("ConfirmationText", menu.transform);
+            p.confirmationText.SetActive(false);
+            p.blackBar = Make("BlackBar", menu.transform);
+            p.blackBar2 = Make("BlackBar2", menu.transform);
+            p.timeStamp = Make("TimeStamp", menu.transform);
+            p.pauseText = Make("PauseText", menu.transform);
+            p.iconImage = Make("IconImage", menu.transform).AddComponent<Image>();
+            p.resumeHandle = Make("ResumeHandle", menu.transform);
+            p.spriteList = new[] { new Sprite(), new Sprite(), new Sprite() };
+            p.wrapCount = Make("WrapCount", menu.transform).AddComponent<Text>();
+            p.lockCount = Make("LockCount", menu.transform).AddComponent<Text>();
+            p.theTVTurnOffAnimation = Prefab("TVTurnOffAnimation");
+        });
+    }
+
+    static void Link()
+    {
+        var follow = Camera.GetComponent<SPCameraFollowObject>();
+        follow.thePlayer = Player;
+        follow.followObject = Player;
+        follow.cameraFollowing = true;
+        follow.thePaperTextureOverlay = Camera.GetComponent<ScreenOverlay>();
+        follow.theOnCamDetector = Detector;
+        LinkAssets(follow, 3, "followObject", "offsetObject", "theCam1", "theCam2", "theWatermark", "theSPCamCopy", "theSplitCam01Copy",
+            "theSplitCam02Copy", "thePauseMenu", "theOnCamDetector01", "theOnCamDetector02");
+        Detector.GetComponent<OnCamDetector>().thePlayer = Player;
+        var wrap = Player.GetComponent<SinglePlayerWrap>();
+        wrap.theCamera = Camera;
+        wrap.thePlayer = Player;
+        wrap.hasAbility = true;
+        wrap.teleportCheckBuffer = 100;
+        Player.GetComponent<PlayerControls>().playerNum = 1;
+        wrap.characterCopyTop = Player.transform.Find("CharacterCopyTop").gameObject;
+        wrap.characterCopyRight = Player.transform.Find("CharacterCopyRight").gameObject;
+        wrap.characterCopyBottom = Player.transform.Find("CharacterCopyBottom").gameObject;
+        wrap.characterCopyLeft = Player.transform.Find("CharacterCopyLeft").gameObject;
+        foreach (var light in new[] { "topLight", "rightLight", "bottomLight", "leftLight" })
+        {
+            var l = Make(light, Player.transform);
+            l.AddComponent<Light>();
+            typeof(SinglePlayerWrap).GetField(light).SetValue(wrap, l);
+        }
+        foreach (var sound in new[] { "enterNoWrapZoneSound", "exitNoWrapZoneSound", "screenCannotLockSound" })
+            typeof(SinglePlayerWrap).GetField(sound).SetValue(wrap, Prefab(sound));
+        wrap.lockScreenSound = Prefab("lockScreenSound").GetComponent<AudioSource>();
+        wrap.unlockScreenSound = Prefab("unlockScreenSound").GetComponent<AudioSource>();
+        LinkAssets(Player.GetComponent<PlayerParticles>());
+        LinkAssets(Player.GetComponent<PlayerSounds>());
+        LinkAssets(Player.GetComponentInChildren<AnimationControl>());
+        LinkAssets(Player.GetComponent<CharacterSwapController>(), 3, "theChangeCharToggleVisibilityController", "theWatermark", "theGameControl");
+        LinkAssets(Player.GetComponent<PlayerDeathControl>(), 3, "currentCheckpoint", "theCamera", "theSplitCam01", "theSplitCam02", "theCurrentMusic",
+            "theSummerNightMusic", "theWatermark", "theCharacterSprite", "charCopyTop", "charCopyRight", "charCopyBottom", "charCopyLeft",
+            "theSPCamCopy", "theSplitCam01Copy", "theSplitCam02Copy", "instanceScreenshot");
+    }
+
+    static void BuildPlayer()
+    {
+        Player = Make("SPPlayer1", null, "Player");
+        Player.transform.position = new Vector3(0, 0.5f, 0);
+        Player.AddComponent<BoxCollider>().size = new Vector3(0.6f, 1, 0.6f);
+        Player.AddComponent<Rigidbody>(r => { r.isKinematic = true; r.useGravity = false; });
+        Player.AddComponent<AudioSource>();
+        var sprite = Make("CharacterSprite", Player.transform);
+        sprite.transform.localScale = new Vector3(0.15f, 0.15f, 0.15f);
+        sprite.AddComponent<MeshRenderer>();
+        sprite.AddComponent<AnimationControl>();
+        foreach (var copy in new[] { "CharacterCopyTop", "CharacterCopyRight", "CharacterCopyBottom", "CharacterCopyLeft" })
+            Make(copy, Player.transform).AddComponent<MeshRenderer>();
+        Player.AddComponent<PlayerPhysics>(p => p.collisionMask = 1 << GroundLayer);
+        Player.AddComponent<PlayerMovement>(m =>
+        {
+            m.speed = 8; m.acceleration = 30; m.gravity = 40; m.jumpSpeed = 1.5f; m.maxFallSpeed = 20;
+            m.variableJumpTimeBase = 0.2f; m.ledgeDropTimerBase = 0.1f; m.singlePlayerCharacter = true;
+        });
+        Player.AddComponent<PlayerControls>();
+        Player.AddComponent<SinglePlayerWrap>();
+        Player.AddComponent<CharacterSwapController>();
+        Player.AddComponent<PlayerInventory>();
+        Player.AddComponent<PlayerParticles>();
+        Player.AddComponent<PlayerSounds>();
+        Player.AddComponent<PlayerDeathControl>();
+        Player.AddComponent<GenericSpringInteraction>();
+    }
+
+    static T AddComponent<T>(this GameObject go, Action<T> set) where T : Component
+    {
+        var c = go.AddComponent<T>();
+        set(c);
+        return c;
+    }
+}
