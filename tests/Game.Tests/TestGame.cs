@@ -33,7 +33,7 @@ static class TestGame
         SceneManagerLoad(name);
     }
 
-    public static void SceneManagerLoad(string name) { UnityEngine.SceneManagement.SceneManager.LoadScene(name); EngineHost.Step(); }
+    public static void SceneManagerLoad(string name) { UnityEngine.SceneManagement.SceneManager.LoadScene(name); EngineHost.Step(2); }
 
     public static string Scene => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
 

@@ -1,0 +1,132 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Job 6: level ends, transitions, preloading, the hub, attract mode and the game's end.</summary>
+public class LevelFlowTests
+{
+    static LevelEnd EndTrigger(string next, string transition = "None", bool keep = false)
+    {
+        new GameObject("LevelManager").AddComponent<LevelManager>();
+        var end = TestLevel.Box("LevelEndSP", new Vector3(4, 0.5f, 0), new Vector3(1, 2, 2), null, true);
+        if (keep) end.AddComponent<DontDestroyThisOnLoad>();
+        var levelEnd = end.AddComponent<LevelEnd>();
+        levelEnd.levelEndPlayerNum = -2;
+        levelEnd.levelToSwitchTo = next;
+        levelEnd.transitionScene = transition;
+        levelEnd.transitionSceneTimer = 2f;
+        return levelEnd;
+    }
+
+    static void RunRight(int frames) { EngineHost.Press("KeyboardRight1"); EngineHost.Step(frames); EngineHost.Release("KeyboardRight1"); }
+
+    [Fact]
+    public void TheLevelEndLoadsTheNextLevelAndItIsSaved()
+    {
+        TestGame.StartTitle();
+        TestLevel.Load("World01Level02SECTR", () => EndTrigger("World01Level03SECTR"));
+        RunRight(60);
+        Assert.Equal("World01Level03SECTR", TestGame.Scene);
+        Assert.Equal("World01Level03SECTR", PlayerPrefs.GetString("Level"));
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void ATransitionSceneWaitsThenLoadsTheDestination()
+    {
+        TestGame.StartTitle();
+        EngineHost.RegisterScene("Transition01", () => new GameObject("Transition").AddComponent<GoToLevelAfterXTime>());
+        TestLevel.Load("World01Level02SECTR", () => EndTrigger("World01Level03SECTR", "Transition01", keep: true));
+        RunRight(60);
+        Assert.Equal("Transition01", TestGame.Scene);
+        EngineHost.Step(10);
+        Assert.Equal("Transition01", TestGame.Scene);
+        Assert.Null(GameObject.Find("LevelEndSP"));
+        EngineHost.Step(100);
+        Assert.Equal("World01Level03SECTR", TestGame.Scene);
+    }
+
+    [Fact]
+    public void APreloadedLevelWaitsForTheLevelEnd()
+    {
+        TestGame.StartTitle();
+        TestLevel.Load("World01Level02SECTR", () =>
+        {
+            EndTrigger("World01Level03SECTR");
+            new GameObject("PreLoadManager").AddComponent<PreLoadManager>().levelToPreLoad = "World01Level03SECTR";
+        });
+        EngineHost.Step(60);
+        Assert.Equal("World01Level02SECTR", TestGame.Scene);
+        Assert.False(TestGame.Find<PreLoadManager>("PreLoadManager").theAsync.isDone);
+        RunRight(60);
+        Assert.Equal("World01Level03SECTR", TestGame.Scene);
+    }
+
+    [Fact]
+    public void TheEndOfAWorldMarksItDoneInTheHubAndTheHubKeyReturns()
+    {
+        TestGame.StartTitle();
+        var hubObject = new GameObject("HubManager");
+        Object.DontDestroyOnLoad(hubObject);
+        var hub = hubObject.AddComponent<HubManager>();
+        hub.hubLevel = "CubeHub01";
+        hub.selection = 2;
+        hub.currentWorld = 2;
+        TestLevel.Load("World02Level02SECTR", () => EndTrigger("World02Level03SECTR").endOfWorld = true);
+        Assert.True(hub.enabled);
+        RunRight(60);
+        Assert.Equal("World02Level03SECTR", TestGame.Scene);
+        Assert.True(hub.doneWithWorld2);
+        Assert.Equal(1, hub.world2Level);
+        Assert.True(GlobalControls.UnlockWorldAchievement);
+
+        EngineHost.Tap("KeyboardBackspace1", 2);
+        Assert.Equal("CubeHub01", TestGame.Scene);
+        Assert.Equal("World02Level03SECTR", hub.savedLevelWorld2);
+        // In the hub itself the key does nothing.
+        EngineHost.Tap("KeyboardBackspace1", 2);
+        Assert.Equal("CubeHub01", TestGame.Scene);
+    }
+
+    [Fact]
+    public void AttractModeCyclesItsLevelsAndReturnsToTheTitle()
+    {
+        TestGame.StartTitle();
+        var attract = new GameObject("AttractMode");
+        Object.DontDestroyOnLoad(attract);
+        var control = attract.AddComponent<AttractModeControl>();
+        control.goToAttractModeTimerBase = 1;
+        control.attractLevelTimerBase = 1;
+        control.attractLevels = new[] { "AttractA", "AttractB" };
+        EngineHost.Step(60);
+        Assert.Equal("AttractA", TestGame.Scene);
+        EngineHost.Step(55);
+        Assert.Equal("AttractB", TestGame.Scene);
+        EngineHost.Step(55);
+        Assert.Equal(TitleScene.Name, TestGame.Scene);
+
+        // Any key in an attract level goes back at once.
+        EngineHost.Step(55);
+        Assert.Equal("AttractA", TestGame.Scene);
+        EngineHost.Tap("KeyboardSpace1", 1);
+        Assert.Equal(TitleScene.Name, TestGame.Scene);
+    }
+
+    [Fact]
+    public void TheEndOfTheGameMarksItBeatenThenQuitsOrRestarts()
+    {
+        TestGame.StartTitle();
+        TestGame.SceneManagerLoad("TrackPlayerZoomOut");
+        TestGame.Level("CreditsEnd", () => new GameObject("End").AddComponent<EndGame>().delay = 0.5f);
+        Assert.Equal(1, GameControl.control.beatGame);
+        Assert.Equal(1, PlayerPrefs.GetInt("BeatGame"));
+        EngineHost.Step(40);
+        Assert.True(EngineHost.QuitRequested);
+
+        TestGame.Restart();
+        Assert.Equal("NEW GAME+", MainMenu.mainMenu.textPlay.text);
+        TestGame.Level("CreditsEnd", () => { var e = new GameObject("End").AddComponent<EndGame>(); e.delay = 0.5f; e.restartGame = true; });
+        EngineHost.Step(40);
+        Assert.Equal(TitleScene.Name, TestGame.Scene);
+        Assert.False(EngineHost.QuitRequested);
+    }
+}
