@@ -42,6 +42,27 @@ public static class TitleScene
         return texts;
     }
 
+    // Prefabs the Watermark links for New Game+: blank art, the components its scripts use.
+    static GameObject TrackPlane(string name)
+    {
+        var plane = EngineHost.Prefab(name);
+        With<MeshRenderer>(plane);
+        With<MoveTextureWithPlayer>(plane);
+        return plane;
+    }
+
+    static GameObject CameraPrefab(string name)
+    {
+        var cam = EngineHost.Prefab(name);
+        With<Camera>(cam);
+        if (name.StartsWith("SPCameraCopy"))
+        {
+            With<Vignetting>(cam);
+            With<NewGamePlusCameraControl>(cam, c => { c.theScreenLockAnalogGlitch = With<AnalogGlitch>(cam); c.theDeathAnalogGlitch = With<AnalogGlitch>(cam); });
+        }
+        return cam;
+    }
+
     public static void Build()
     {
         var persistent = Make("GameControl");
@@ -58,7 +79,21 @@ public static class TitleScene
         });
 
         var watermark = Make("Watermark");
-        With<NewGamePlusControl>(watermark, n => n.noPlayer = true);
+        With<NewGamePlusControl>(watermark, n =>
+        {
+            n.theWrapTrackPlane = TrackPlane("WrapTrackPlane03");
+            n.theWrapTrackPlaneSplit1 = TrackPlane("WrapTrackPlaneSplit1");
+            n.theWrapTrackPlaneSplit2 = TrackPlane("WrapTrackPlaneSplit2");
+            n.theWrapTrackPlaneSplit3 = TrackPlane("WrapTrackPlaneSplit3");
+            n.theWrapTrackPlaneSplit4 = TrackPlane("WrapTrackPlaneSplit4");
+            n.theWrapTrackCam = CameraPrefab("CameraWatchingPlane");
+            With<Vignetting>(n.theWrapTrackCam);
+            n.spCamCopy = CameraPrefab("SPCameraCopy");
+            n.spCamCopySplit1 = CameraPrefab("SPCameraCopySplit1");
+            n.spCamCopySplit2 = CameraPrefab("SPCameraCopySplit2");
+            n.spCamCopySplit3 = CameraPrefab("SPCameraCopySplit3");
+            n.spCamCopySplit4 = CameraPrefab("SPCameraCopySplit4");
+        });
         With<Watermark>(watermark, w =>
         {
             w.theMainMenuName = Name;

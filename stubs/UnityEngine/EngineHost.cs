@@ -34,6 +34,14 @@ namespace UnityEngine
         /// <summary>Registers what a scene file would hold: run when that scene loads.</summary>
         public static void RegisterScene(string name, Action build) { scenes[name] = build; SceneManager.IndexOf(name); }
 
+        /// <summary>A prefab asset: outside every scene (never found, updated or unloaded) until Instantiate copies it into one.</summary>
+        public static GameObject Prefab(string name)
+        {
+            var go = new GameObject(name) { isAsset = true };
+            Objects.Remove(go);
+            return go;
+        }
+
         /// <summary>Forgets every object, scene, input and time value: a fresh start of the program.</summary>
         public static void Reset()
         {

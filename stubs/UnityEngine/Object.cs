@@ -63,7 +63,7 @@ namespace UnityEngine
     public class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool activeSelfFlag = true, keptOnLoad;
+        internal bool activeSelfFlag = true, keptOnLoad, isAsset;
         internal string sceneName;
         public string tag = "Untagged";
         public int layer;
@@ -84,7 +84,7 @@ namespace UnityEngine
 
         public GameObject gameObject => this;
         public bool activeSelf => activeSelfFlag;
-        public bool activeInHierarchy => activeSelfFlag && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        public bool activeInHierarchy => activeSelfFlag && !destroyed && !isAsset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
         public bool CompareTag(string t) => tag == t;
 
         public void SetActive(bool value)

@@ -13,6 +13,7 @@ static class TestGame
     {
         string file = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
         Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", file);
+        PlayerPrefs.DeleteAll();
     }
 
     /// <summary>A fresh program from the same save: what a second run of the game does.</summary>
@@ -39,5 +40,6 @@ static class TestGame
 
     public static T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
-    public static void NoErrors() => Assert.Empty(EngineHost.Exceptions.Select(e => e.ToString()));
+    public static void NoErrors() =>
+        Assert.True(EngineHost.Exceptions.Count == 0, string.Join("\n", EngineHost.Exceptions.Select(e => e.GetType().Name + ": " + e.Message + " " + string.Join(" / ", e.StackTrace.Split((char)10).Take(2))).Distinct()));
 }

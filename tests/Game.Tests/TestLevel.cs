@@ -47,14 +47,13 @@ static class TestLevel
     /// <summary>A blank stand-in for a prefab or art asset that the inspector would link: inactive, with the parts effects use.</summary>
     public static GameObject Prefab(string name)
     {
-        var go = Make(name);
+        var go = EngineHost.Prefab(name);
         go.AddComponent<MeshRenderer>();
         go.AddComponent<ParticleSystem>();
         go.AddComponent<AudioSource>();
         go.AddComponent<Light>();
         go.AddComponent<TextMesh>();
         go.AddComponent<StopParticleAfterXSeconds>();
-        go.SetActive(false);
         return go;
     }
 
@@ -77,10 +76,9 @@ static class TestLevel
         }
     }
 
-    /// <summary>Loads a level with the player standing at the origin on a wide ground box; extra adds the level's own objects.</summary>
-    public static void Load(string scene = "World01Level02SECTR", Action extra = null)
-    {
-        TestGame.Level(scene, () =>
+    /// <summary>Registers a level with the player standing at the origin on a wide ground box; extra adds the level's own objects.</summary>
+    public static void Register(string scene, Action extra = null) =>
+        EngineHost.RegisterScene(scene, () =>
         {
             Ground(new Vector3(0, -1.5f, 0), new Vector3(40, 2, 2));
             BuildCamera();
@@ -88,6 +86,12 @@ static class TestLevel
             Link();
             extra?.Invoke();
         });
+
+    /// <summary>Registers the level and loads it.</summary>
+    public static void Load(string scene = "World01Level02SECTR", Action extra = null)
+    {
+        Register(scene, extra);
+        TestGame.SceneManagerLoad(scene);
         EngineHost.Step(30);
     }
 
