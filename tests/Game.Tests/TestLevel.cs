@@ -71,6 +71,8 @@ static class TestLevel
             else if (f.FieldType == typeof(Material[]) && ((Array)v).Length == 0)
                 f.SetValue(c, new[] { new Material((Shader)null) { name = f.Name + "0" }, new Material((Shader)null) { name = f.Name + "1" }, new Material((Shader)null) { name = f.Name + "2" }, new Material((Shader)null) { name = f.Name + "3" } });
             else if (f.FieldType == typeof(GameObject[]) && ((Array)v).Length == 0 && f.Name.StartsWith("pooled")) f.SetValue(c, new GameObject[poolSize]);
+            else if (typeof(MonoBehaviour).IsAssignableFrom(f.FieldType) && f.FieldType.Assembly == typeof(AnalogGlitch).Assembly && (UnityEngine.Object)v == null)
+                f.SetValue(c, c.gameObject.AddComponent(f.FieldType));   // a camera effect the script drives
             else if (f.FieldType == typeof(AudioSource) && v == null) f.SetValue(c, Prefab(f.Name).GetComponent<AudioSource>());
             else if (f.FieldType == typeof(AudioSource[]) && ((Array)v).Length == 0) f.SetValue(c, new[] { Prefab(f.Name).GetComponent<AudioSource>() });
         }
@@ -93,6 +95,37 @@ static class TestLevel
         Register(scene, extra);
         TestGame.SceneManagerLoad(scene);
         EngineHost.Step(30);
+    }
+
+    /// <summary>A collectible as its prefab holds it: particles, icon, a light that lingers, a rigidbody.</summary>
+    public static GameObject Collectible(Vector3 position, int number)
+    {
+        var c = Box("Collectible", position, new Vector3(0.5f, 0.5f, 0.5f), "Collectible", true);
+        c.AddComponent<Rigidbody>(r => { r.isKinematic = true; r.useGravity = false; });
+        foreach (var part in new[] { "InnerParticle", "OuterParticle" }) Make(part, c.transform).AddComponent<ParticleSystem>();
+        Make("BatteryIcon", c.transform).AddComponent<MeshRenderer>();
+        var light = Make("Light", c.transform);
+        light.AddComponent<Light>();
+        light.AddComponent<DestroyAfterXSeconds>().enabled = false;
+        light.AddComponent<LightIntensityChange>().enabled = false;
+        c.AddComponent<Collectible>(k => { k.collectibleNumber = number; k.theLights = new[] { light }; k.resetsOnDeath = true; });
+        return c;
+    }
+
+    /// <summary>A no-wrap zone that opens for the given number of collectibles.</summary>
+    public static GameObject NoWrapZone(Vector3 position, Vector3 size, int required)
+    {
+        var zone = Box("NoWrapZone", position, size, "NoWrapZone", true);
+        zone.AddComponent<NoWrapZone>(z =>
+        {
+            z.collectiblesRequired = required;
+            z.colorBarHolder01 = Make("ColorBarHolder01", zone.transform);
+            z.colorBarHolder02 = Make("ColorBarHolder02", zone.transform);
+            z.colorBar01 = Make("ColorBar01", z.colorBarHolder01.transform);
+            z.colorBar02 = Make("ColorBar02", z.colorBarHolder02.transform);
+            z.colorBar03 = Make("ColorBar03", z.colorBarHolder02.transform);
+        });
+        return zone;
     }
 
     static void BuildCamera()
@@ -203,7 +236,7 @@ static class TestLevel
         Player.AddComponent<PlayerControls>();
         Player.AddComponent<SinglePlayerWrap>();
         Player.AddComponent<CharacterSwapController>();
-        Player.AddComponent<PlayerInventory>();
+        LinkAssets(Player.AddComponent<PlayerInventory>());
         Player.AddComponent<PlayerParticles>();
         Player.AddComponent<PlayerSounds>();
         Player.AddComponent<PlayerDeathControl>();
