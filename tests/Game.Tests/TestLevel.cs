@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Kino;
@@ -207,7 +208,11 @@ static class TestLevel
         wrap.unlockScreenSound = Prefab("unlockScreenSound").GetComponent<AudioSource>();
         LinkAssets(Player.GetComponent<PlayerParticles>());
         LinkAssets(Player.GetComponent<PlayerSounds>());
-        LinkAssets(Player.GetComponentInChildren<AnimationControl>());
+        foreach (var anim in Player.GetComponentsInChildren<AnimationControl>())
+        {
+            LinkAssets(anim);
+            anim.anim01SpeedBase = anim.anim02SpeedBase = anim.anim03SpeedBase = anim.anim04SpeedBase = anim.anim05SpeedBase = 0.1f;
+        }
         LinkAssets(Player.GetComponent<CharacterSwapController>(), 3, "theChangeCharToggleVisibilityController", "theWatermark", "theGameControl");
         LinkAssets(Player.GetComponent<PlayerDeathControl>(), 3, "currentCheckpoint", "theCamera", "theSplitCam01", "theSplitCam02", "theCurrentMusic",
             "theSummerNightMusic", "theWatermark", "theCharacterSprite", "charCopyTop", "charCopyRight", "charCopyBottom", "charCopyLeft",
@@ -216,17 +221,25 @@ static class TestLevel
 
     static void BuildPlayer()
     {
-        Player = Make("SPPlayer1", null, "Player");
-        Player.transform.position = new Vector3(0, 0.5f, 0);
-        Player.AddComponent<BoxCollider>().size = new Vector3(0.6f, 1, 0.6f);
-        Player.AddComponent<Rigidbody>(r => { r.isKinematic = true; r.useGravity = false; });
-        Player.AddComponent<AudioSource>();
-        var sprite = Make("CharacterSprite", Player.transform);
+        // The sprite children come first in the scene, so their scripts start before the player's.
+        var sprite = Make("CharacterSprite");
         sprite.transform.localScale = new Vector3(0.15f, 0.15f, 0.15f);
         sprite.AddComponent<MeshRenderer>();
         sprite.AddComponent<AnimationControl>();
-        foreach (var copy in new[] { "CharacterCopyTop", "CharacterCopyRight", "CharacterCopyBottom", "CharacterCopyLeft" })
-            Make(copy, Player.transform).AddComponent<MeshRenderer>();
+        var copies = new[] { "CharacterCopyTop", "CharacterCopyRight", "CharacterCopyBottom", "CharacterCopyLeft" }.Select(copy =>
+        {
+            var c = Make(copy);
+            c.AddComponent<MeshRenderer>();
+            c.AddComponent<AnimationControl>().isCharacterCopy = true;
+            return c;
+        }).ToList();
+        Player = Make("SPPlayer1", null, "Player");
+        Player.transform.position = new Vector3(0, 0.5f, 0);
+        sprite.transform.SetParent(Player.transform, false);
+        foreach (var c in copies) c.transform.SetParent(Player.transform, false);
+        Player.AddComponent<BoxCollider>().size = new Vector3(0.6f, 1, 0.6f);
+        Player.AddComponent<Rigidbody>(r => { r.isKinematic = true; r.useGravity = false; });
+        Player.AddComponent<AudioSource>();
         Player.AddComponent<PlayerPhysics>(p => p.collisionMask = 1 << GroundLayer);
         Player.AddComponent<PlayerMovement>(m =>
         {
@@ -235,7 +248,7 @@ static class TestLevel
         });
         Player.AddComponent<PlayerControls>();
         Player.AddComponent<SinglePlayerWrap>();
-        Player.AddComponent<CharacterSwapController>();
+        Player.AddComponent<CharacterSwapController>().allowCharSwapOnWrap = true;
         LinkAssets(Player.AddComponent<PlayerInventory>());
         Player.AddComponent<PlayerParticles>();
         Player.AddComponent<PlayerSounds>();
