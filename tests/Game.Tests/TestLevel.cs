@@ -225,7 +225,12 @@ static class TestLevel
         var sprite = Make("CharacterSprite");
         sprite.transform.localScale = new Vector3(0.15f, 0.15f, 0.15f);
         sprite.AddComponent<MeshRenderer>();
-        sprite.AddComponent<AnimationControl>();
+        sprite.AddComponent<AnimationControl>(a =>
+        {
+            a.ignoreInCamFlag = true;
+            a.doIdleAnim = a.doWalkAnim = a.doJumpAnim = a.doFallAnim = a.doLandAnim = a.allowIdleAfterLand = true;
+            a.loopAnim01 = a.loopAnim02 = true;
+        });
         var copies = new[] { "CharacterCopyTop", "CharacterCopyRight", "CharacterCopyBottom", "CharacterCopyLeft" }.Select(copy =>
         {
             var c = Make(copy);
