@@ -102,6 +102,9 @@ public static class TitleScene
             w.disableDeleteSave = true;
             w.disableChapterSelect = true;
             w.disableUnlockNewGamePlus = true;
+            w.disableNoClip = true;
+            w.disableDevJump = true;
+            w.disableDevMusicMute = true;
         });
         With<FPSDisplay>(watermark);
 
