@@ -47,7 +47,7 @@ namespace UnityEngine
         {
             foreach (var go in Objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
             Objects.Clear(); scenes.Clear(); destroyQueue.Clear(); coroutines.Clear(); invokes.Clear();
-            inputValues.Clear(); heldLastFrame.Clear(); heldThisFrame.Clear(); Exceptions.Clear();
+            inputValues.Clear(); GUI.clicks.Clear(); heldLastFrame.Clear(); heldThisFrame.Clear(); Exceptions.Clear();
             pendingScene = null; QuitRequested = false; fixedAccumulator = 0; SceneLoaded = null;
             Time.Reset(); SceneManager.Reset(); Screen.width = 1920; Screen.height = 1080;
             Physics.gravity = new Vector3(0, -9.81f, 0); Physics.activePairs.Clear(); Camera.ResetStatics();
@@ -62,6 +62,9 @@ namespace UnityEngine
         public static void SetAxis(string axis, float value) { if (value == 0) inputValues.Remove(axis); else inputValues[axis] = value; }
         public static void Press(KeyCode key) => Press(key.ToString());
         public static void Release(KeyCode key) => Release(key.ToString());
+
+        /// <summary>Clicks the GUI button with this label during the next OnGUI pass.</summary>
+        public static void Click(string label) => GUI.clicks.Add(label);
 
         /// <summary>Runs frames, pressing each button for one frame in turn.</summary>
         public static void Tap(string button, int framesAfter = 1)
@@ -98,6 +101,7 @@ namespace UnityEngine
                 foreach (var mb in cam.gameObject.GetComponents<MonoBehaviour>().Where(m => m.enabled)) Call(mb, "OnPostRender", null);
             }
             Broadcast("OnGUI");
+            GUI.clicks.Clear();
             RunCoroutines(true);
             foreach (var d in destroyQueue.Where(d => d.time <= Time.time).ToList()) { destroyQueue.Remove(d); DestroyNow(d.target); }
             if (pendingScene != null && !SceneManager.ActivationHeld) LoadPendingScene();

@@ -286,9 +286,10 @@ namespace UnityEngine
         public GUIStyle label = new GUIStyle(), button = new GUIStyle(), box = new GUIStyle();
     }
 
-    /// <summary>Immediate-mode GUI: draws nothing; a button is never clicked.</summary>
+    /// <summary>Immediate-mode GUI: draws nothing; a button reports a click only when the host clicked its label.</summary>
     public static class GUI
     {
+        internal static readonly System.Collections.Generic.HashSet<string> clicks = new System.Collections.Generic.HashSet<string>();
         public static Color color = Color.white, backgroundColor = Color.white, contentColor = Color.white;
         public static int depth;
         public static bool enabled = true;
@@ -299,8 +300,8 @@ namespace UnityEngine
         public static void Label(Rect r, Texture image) { }
         public static void Box(Rect r, string text) { }
         public static void Box(Rect r, string text, GUIStyle style) { }
-        public static bool Button(Rect r, string text) => false;
-        public static bool Button(Rect r, string text, GUIStyle style) => false;
+        public static bool Button(Rect r, string text) => clicks.Remove(text);
+        public static bool Button(Rect r, string text, GUIStyle style) => clicks.Remove(text);
         public static void DrawTexture(Rect r, Texture t) { }
         public static void DrawTexture(Rect r, Texture t, ScaleMode mode) { }
         public static void DrawTexture(Rect r, Texture t, ScaleMode mode, bool alphaBlend) { }
