@@ -55,4 +55,30 @@ public class PlatformTests
         Assert.True(TestLevel.Player.GetComponent<PlayerPhysics>().onMovingPlatform);
         TestGame.NoErrors();
     }
+
+    [Fact]
+    public void ASpringBouncesThePlayerHigh()
+    {
+        TestGame.StartTitle();
+        TestLevel.Load(extra: () =>
+        {
+            var spring = TestLevel.Box("Spring", new Vector3(3, 0.25f, 0), new Vector3(1, 1.5f, 2), "Spring", true);
+            var head = TestLevel.Make("SpringHead", spring.transform);
+            head.AddComponent<Animator>();
+            var props = spring.AddComponent<SpringProperties>();
+            props.springHead = head;
+            props.playerBounceAmount = 25;
+            props.bounceDelayTimerBase = 0.05f;
+            TestLevel.LinkAssets(props, 3, "springHead", "thePlayer");
+        });
+        EngineHost.Press("KeyboardRight1");
+        EngineHost.Step(20);
+        EngineHost.Release("KeyboardRight1");
+        float top = 0;
+        for (int i = 0; i < 60; i++) { EngineHost.Step(); top = Mathf.Max(top, TestLevel.Player.transform.position.y); }
+        // A plain jump peaks near 2.5; the spring throws the player far higher.
+        Assert.True(top > 6f, "peak " + top);
+        Assert.NotNull(GameObject.Find("theSpringSound(Clone)"));
+        TestGame.NoErrors();
+    }
 }
