@@ -130,3 +130,88 @@ public class LevelFlowTests
         Assert.False(EngineHost.QuitRequested);
     }
 }
+
+/// <summary>Job 6: the hub's cube and cameras.</summary>
+public class HubTests
+{
+    static HubManager Hub(int selection)
+    {
+        var hub = new GameObject("HubManager").AddComponent<HubManager>();
+        hub.selection = selection;
+        hub.doneWithHubIntro = true;
+        return hub;
+    }
+
+    static GameObject Scenery(string name)
+    {
+        var s = new GameObject(name);
+        s.AddComponent<MeshRenderer>();
+        s.AddComponent<FadeInOut>().justUseCurrentShader = true;
+        return s;
+    }
+
+    [Fact]
+    public void TheCubeShowsTheSelectedWorldAndFadesItOutForTheLoadAnimation()
+    {
+        TestGame.StartTitle();
+        HubCubeRotate cube = null;
+        HubCameraControl hubCamera = null;
+        TestGame.Level("CubeHub01", () =>
+        {
+            var hub = Hub(2);
+            hub.doneWithWorld1 = true;
+            hub.doneWithWorld2 = true;
+            var camera = new GameObject("Camera");
+            camera.AddComponent<Camera>();
+            hubCamera = camera.AddComponent<HubCameraControl>();
+            var cubeObject = new GameObject("HubCube");
+            cube = cubeObject.AddComponent<HubCubeRotate>();
+            TestLevel.LinkAssets(cube, 3, "theHubManager", "theHubCamera", "world1Sound", "world2Sound", "world3Sound", "world4Sound",
+                "theControllerJumpIcon", "theKeyboardJumpIcon");
+            foreach (var arrow in new[] { cube.leftArrow, cube.rightArrow })
+            {
+                var holder = TestLevel.Make(arrow.name + "Holder");
+                holder.AddComponent<LerpMove>();
+                arrow.transform.SetParent(holder.transform, false);
+            }
+            cube.theHubCamera = camera;
+            cube.world1Scenery = new[] { Scenery("World1Tree") };
+            cube.world2Scenery = new[] { Scenery("World2Tree") };
+        });
+        EngineHost.Step(2);
+        var hubManager = TestGame.Find<HubManager>("HubManager");
+        Assert.False(hubManager.world3Locked);
+        Assert.False(hubManager.world4Locked);
+        Assert.True(TestGame.Find<FadeInOut>("World2Tree").fadeIn);
+        Assert.False(TestGame.Find<FadeInOut>("World1Tree").fadeIn);
+
+        hubCamera.doLoadLevelAnimation = true;
+        EngineHost.Step(1);
+        Assert.False(TestGame.Find<FadeInOut>("World2Tree").fadeIn);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void ADestroyTriggerCanHandTheViewToTheOtherHubCamera()
+    {
+        TestGame.StartTitle();
+        Camera first = null, second = null;
+        TestLevel.Load("CubeHub01", () =>
+        {
+            var a = new GameObject("Camera");
+            first = a.AddComponent<Camera>();
+            var b = new GameObject("Camera2");
+            second = b.AddComponent<Camera>();
+            second.enabled = false;
+            a.AddComponent<HubCameraControl>().theOtherCamera = b;
+            var trigger = TestLevel.Box("Gate", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<DestroyObjectTrigger>();
+            trigger.objectToDestroy = TestLevel.Box("Wall", new Vector3(8, 1, 0), Vector3.one);
+            trigger.swapCameras = true;
+        });
+        EngineHost.Press("KeyboardRight1");
+        EngineHost.Step(20);
+        Assert.Null(GameObject.Find("Wall"));
+        Assert.False(first.enabled);
+        Assert.True(second.enabled);
+    }
+}
