@@ -84,11 +84,44 @@ static class TestLevel
         EngineHost.RegisterScene(scene, () =>
         {
             Ground(new Vector3(0, -1.5f, 0), new Vector3(40, 2, 2));
-            BuildCamera();
+            BuildCamera("SPCamera1", new Vector3(0, 0, -10), new Rect(0, 0, 1, 1), 0);
             BuildPlayer();
             Link();
             extra?.Invoke();
         });
+
+    public static GameObject SplitCamera1, SplitCamera2;
+
+    /// <summary>A vertically split level: SPSplitCamera1 on the left half around x 0, SPSplitCamera2 on the right half around x 30.</summary>
+    public static void LoadSplit(string scene = "World03Level02SECTR", Action extra = null)
+    {
+        EngineHost.RegisterScene(scene, () =>
+        {
+            Ground(new Vector3(0, -1.5f, 0), new Vector3(40, 2, 2));
+            Ground(new Vector3(30, -1.5f, 0), new Vector3(20, 2, 2));
+            SplitCamera2 = BuildCamera("SPSplitCamera2", new Vector3(30, 0.5f, -10), new Rect(0.5f, 0, 0.5f, 1), 2);
+            SplitCamera1 = BuildCamera("SPSplitCamera1", new Vector3(0, 0.5f, -10), new Rect(0, 0, 0.5f, 1), 1);
+            BuildPlayer();
+            Link(SplitCamera2);
+            Link(SplitCamera1);
+            var wrap = Player.GetComponent<SinglePlayerWrap>();
+            wrap.SPSplitScreen = true;
+            wrap.theSplitCam01 = wrap.thePrimarySplitCam = SplitCamera1;
+            wrap.theSplitCam02 = SplitCamera2;
+            wrap.splitScreenCheckBuffer = 100;
+            wrap.inCam01 = true;
+            SplitCamera2.GetComponent<SPCameraFollowObject>().cameraFollowing = false;
+            foreach (var cam in new[] { SplitCamera1, SplitCamera2 })
+            {
+                var follow = cam.GetComponent<SPCameraFollowObject>();
+                follow.theCam1 = SplitCamera1;
+                follow.theCam2 = SplitCamera2;
+            }
+            extra?.Invoke();
+        });
+        TestGame.SceneManagerLoad(scene);
+        EngineHost.Step(30);
+    }
 
     /// <summary>Registers the level and loads it.</summary>
     public static void Load(string scene = "World01Level02SECTR", Action extra = null)
@@ -129,11 +162,12 @@ static class TestLevel
         return zone;
     }
 
-    static void BuildCamera()
+    /// <summary>A player camera: its effects, the follow script, its OnCamDetector and its pause menu.</summary>
+    static GameObject BuildCamera(string name, Vector3 position, Rect rect, int detectorId)
     {
-        Camera = Make("SPCamera1", null, "MainCamera");
-        Camera.transform.position = new Vector3(0, 0, -10);
-        Camera.AddComponent<UnityEngine.Camera>();
+        Camera = Make(name, null, "MainCamera");
+        Camera.transform.position = position;
+        Camera.AddComponent<UnityEngine.Camera>().rect = rect;
         foreach (var t in new[] { typeof(AudioListener), typeof(NoiseEffect), typeof(GrayscaleEffect), typeof(AnalogGlitch), typeof(DigitalGlitch),
                                   typeof(Vignetting), typeof(Fisheye), typeof(Bloom), typeof(CameraMotionBlur), typeof(BlurEffect), typeof(SunShafts),
                                   typeof(ColorCorrectionCurves), typeof(FadeInOutGUI), typeof(AudioSource) })
@@ -143,10 +177,10 @@ static class TestLevel
 
         Detector = Make("OnCamDetector", Camera.transform);
         Detector.transform.localPosition = new Vector3(0, 0, 10);
-        Detector.transform.localScale = new Vector3(20, 11, 4);
+        Detector.transform.localScale = new Vector3(20 * rect.width, 11 * rect.height, 4);
         Detector.AddComponent<BoxCollider>().isTrigger = true;
         Detector.AddComponent<Rigidbody>().isKinematic = true;
-        Detector.AddComponent<OnCamDetector>();
+        Detector.AddComponent<OnCamDetector>().uniqueID = detectorId;
 
         PauseMenuObject = Make("GUI - PauseMenu", Camera.transform);
         var menu = Make("PauseMenu", PauseMenuObject.transform);
@@ -173,21 +207,24 @@ static class TestLevel
             p.lockCount = Make("LockCount", menu.transform).AddComponent<Text>();
             p.theTVTurnOffAnimation = Prefab("TVTurnOffAnimation");
         });
+        return Camera;
     }
 
-    static void Link()
+    static void Link() => Link(Camera);
+
+    static void Link(GameObject camera)
     {
-        var follow = Camera.GetComponent<SPCameraFollowObject>();
+        var follow = camera.GetComponent<SPCameraFollowObject>();
         follow.thePlayer = Player;
         follow.followObject = Player;
         follow.cameraFollowing = true;
-        follow.thePaperTextureOverlay = Camera.GetComponent<ScreenOverlay>();
-        follow.theOnCamDetector = Detector;
+        follow.thePaperTextureOverlay = camera.GetComponent<ScreenOverlay>();
+        follow.theOnCamDetector = camera.transform.Find("OnCamDetector").gameObject;
         LinkAssets(follow, 3, "followObject", "offsetObject", "theCam1", "theCam2", "theWatermark", "theSPCamCopy", "theSplitCam01Copy",
             "theSplitCam02Copy", "thePauseMenu", "theOnCamDetector01", "theOnCamDetector02");
-        Detector.GetComponent<OnCamDetector>().thePlayer = Player;
+        follow.theOnCamDetector.GetComponent<OnCamDetector>().thePlayer = Player;
         var wrap = Player.GetComponent<SinglePlayerWrap>();
-        wrap.theCamera = Camera;
+        wrap.theCamera = camera;
         wrap.thePlayer = Player;
         wrap.hasAbility = true;
         wrap.teleportCheckBuffer = 100;
