@@ -30,4 +30,36 @@ public class SplitScreenTests
         Assert.False(wrap.inCam01);
         TestGame.NoErrors();
     }
+
+    [Fact]
+    public void ACameraTeleportOnTheRightViewMovesThatCameraOnceUntilRespawn()
+    {
+        TestGame.StartTitle();
+        TeleportCamera teleport = null;
+        TestLevel.LoadSplit(extra: () =>
+        {
+            var t = TestLevel.Box("TeleportCamera", new Vector3(27.5f, 0.5f, 0), new Vector3(1, 2, 2), "TeleportCameraSplitScreenOffCamera", true);
+            var pos = TestLevel.Make("TeleportPos", t.transform);
+            pos.transform.position = new Vector3(40, 5, 0);
+            teleport = t.AddComponent<TeleportCamera>();
+            teleport.delay = 0.1f;
+        });
+        // Only the right view's detector overlaps it, so it counts one view and is on camera.
+        Assert.Equal(1, teleport.numOnCamDetectorsCurrentlyColliding);
+        Assert.True(teleport.uniqueID02Colliding);
+        Assert.Equal("TeleportCameraSplitScreen", teleport.tag);
+
+        LockAndRunRightUntilAWrap();
+        EngineHost.Step(40);
+        Assert.True(teleport.teleported);
+        Assert.Equal(40f, TestLevel.SplitCamera2.transform.position.x, 2);
+        Assert.Equal(5f, TestLevel.SplitCamera2.transform.position.y, 2);
+        Assert.Equal(-10f, TestLevel.SplitCamera2.transform.position.z, 2);
+        Assert.Equal(0f, TestLevel.SplitCamera1.transform.position.x, 1);
+
+        TestLevel.Player.GetComponent<PlayerDeathControl>().Respawn();
+        Assert.False(teleport.teleported);
+        Assert.False(teleport.delayStarted);
+        Assert.Equal(0.1f, teleport.delay);
+    }
 }
