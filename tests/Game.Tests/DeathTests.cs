@@ -23,4 +23,38 @@ public class DeathTests
         Assert.InRange(TestLevel.Player.transform.position.x, 1.5f, 3f);
         TestGame.NoErrors();
     }
+
+    static DeathTriggerMove Projectile(Vector3 at, Vector3 speed, bool bounces)
+    {
+        var shot = TestLevel.Box("Projectile", at, new Vector3(0.5f, 0.5f, 0.5f), "Death", true);
+        shot.AddComponent<Rigidbody>().isKinematic = true;
+        var move = shot.AddComponent<DeathTriggerMove>();
+        move.moveSpeed = speed;
+        move.bounces = bounces;
+        TestLevel.LinkAssets(move);
+        return move;
+    }
+
+    [Fact]
+    public void AMovingHazardBreaksOnGroundOrBouncesAndKillsWhatItHits()
+    {
+        TestGame.StartTitle();
+        DeathTriggerMove breaking = null, bouncing = null;
+        TestLevel.Load(extra: () =>
+        {
+            TestLevel.Ground(new Vector3(-12, 2, 0), new Vector3(1, 6, 2));
+            breaking = Projectile(new Vector3(-10, 3, 0), new Vector3(-5, 0, 0), false);
+            bouncing = Projectile(new Vector3(-10, 0.5f, 0), new Vector3(-5, 0, 0), true);
+        });
+        // Both met the wall at x -11.5 during the load: one broke into its particle, one turned back.
+        Assert.True(breaking == null);
+        Assert.NotNull(GameObject.Find("theCollideParticle(Clone)"));
+        Assert.Equal(5f, bouncing.moveSpeed.x);
+        var death = TestLevel.Player.GetComponent<PlayerDeathControl>();
+        Assert.False(death.respawnMoveCamTimerStart);
+        bool died = false;
+        for (int i = 0; i < 120 && !died; i++) { EngineHost.Step(); died |= death.respawnMoveCamTimerStart; }
+        Assert.InRange(bouncing.transform.position.x, -1f, 1f);
+        Assert.True(died);
+    }
 }
