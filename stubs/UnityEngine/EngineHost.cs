@@ -244,7 +244,7 @@ namespace UnityEngine
             if (parent != null) clone.transform.SetParent(parent, false);
             if (position.HasValue) clone.transform.position = position.Value;
             if (rotation.HasValue) clone.transform.rotation = rotation.Value;
-            foreach (var pair in map) if (pair.Key is Component) CopyFields(pair.Key, pair.Value, map);
+            foreach (var pair in map) if (pair.Key is Component && !(pair.Key is Transform)) CopyFields(pair.Key, pair.Value, map);
             if (clone.activeInHierarchy) Activate(clone);
             return original is GameObject ? clone : map[original];
         }

@@ -24,6 +24,33 @@ public class DeathTests
         TestGame.NoErrors();
     }
 
+    [Fact]
+    public void CollectiblesTakenSinceTheCheckpointComeBackOnRespawn()
+    {
+        TestGame.StartTitle();
+        TestLevel.Load(extra: () =>
+        {
+            var checkpoint = TestLevel.Box("Checkpoint", new Vector3(1, 0.5f, 0), new Vector3(0.5f, 2, 2), "Checkpoint", true).AddComponent<Checkpoint>();
+            checkpoint.hasNoWrapAndCollectibleInvolved = true;
+            checkpoint.collectible1ToTrack = TestLevel.Collectible(new Vector3(3, 0.5f, 0), 1);
+            checkpoint.collectible1ToSpawn = TestLevel.Collectible(Vector3.zero, 1, prefab: true);
+            TestLevel.Box("Spikes", new Vector3(6, 0.5f, 0), new Vector3(1, 2, 2), "Death", true).AddComponent<DeathTrigger>().disableParticles = true;
+        });
+        var inventory = TestLevel.Player.GetComponent<PlayerInventory>();
+        EngineHost.Press("KeyboardRight1");
+        EngineHost.Step(30);
+        Assert.True(inventory.collectible1Collected);
+        Assert.Null(GameObject.Find("Collectible"));
+        var death = TestLevel.Player.GetComponent<PlayerDeathControl>();
+        for (int i = 0; i < 30 && !death.respawnMoveCamTimerStart; i++) EngineHost.Step();
+        EngineHost.Release("KeyboardRight1");
+        EngineHost.Step(60);
+        Assert.False(inventory.collectible1Collected);
+        Assert.Equal(0, inventory.collectibleCount);
+        Assert.Equal(new Vector3(3, 0.5f, 0), GameObject.Find("Collectible").transform.position);
+        TestGame.NoErrors();
+    }
+
     static DeathTriggerMove Projectile(Vector3 at, Vector3 speed, bool bounces)
     {
         var shot = TestLevel.Box("Projectile", at, new Vector3(0.5f, 0.5f, 0.5f), "Death", true);

@@ -132,9 +132,13 @@ static class TestLevel
     }
 
     /// <summary>A collectible as its prefab holds it: particles, icon, a light that lingers, a rigidbody.</summary>
-    public static GameObject Collectible(Vector3 position, int number)
+    public static GameObject Collectible(Vector3 position, int number, bool prefab = false)
     {
-        var c = Box("Collectible", position, new Vector3(0.5f, 0.5f, 0.5f), "Collectible", true);
+        var c = prefab ? EngineHost.Prefab("Collectible") : Make("Collectible");
+        c.tag = "Collectible";
+        c.transform.position = position;
+        c.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
+        c.AddComponent<BoxCollider>().isTrigger = true;
         c.AddComponent<Rigidbody>(r => { r.isKinematic = true; r.useGravity = false; });
         foreach (var part in new[] { "InnerParticle", "OuterParticle" }) Make(part, c.transform).AddComponent<ParticleSystem>();
         Make("BatteryIcon", c.transform).AddComponent<MeshRenderer>();
