@@ -23,6 +23,17 @@ public class AchievementTests
     }
 
     [Fact]
+    public void FindingTheSecretUnlocksFoundSecret()
+    {
+        SteamUserStats.ResetAllStats(true);
+        TestGame.StartTitle();
+        TestLevel.Load(extra: () => TestLevel.Box("UFO", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), "UFOTrigger", true));
+        EngineHost.Press("KeyboardRight1");
+        EngineHost.Step(20);
+        Assert.Equal(new[] { "FoundSecret" }, SteamUserStats.Achieved);
+    }
+
+    [Fact]
     public void BeatingTheGameSendsTheStoreNames()
     {
         SteamUserStats.ResetAllStats(true);
