@@ -38,7 +38,6 @@ namespace UnityEngine
     {
         static float Value(string name) => EngineHost.inputValues.TryGetValue(name, out var v) ? v : 0f;
         public static float GetAxis(string axis) => Value(axis);
-        public static float GetAxisRaw(string axis) => Math.Sign(Value(axis));
         public static bool GetButton(string button) => EngineHost.heldThisFrame.Contains(button);
         public static bool GetButtonDown(string button) => GetButton(button) && !EngineHost.heldLastFrame.Contains(button);
         public static bool GetButtonUp(string button) => !GetButton(button) && EngineHost.heldLastFrame.Contains(button);
@@ -49,13 +48,10 @@ namespace UnityEngine
         public static bool GetKeyDown(string key) => GetButtonDown(key);
         public static bool GetKeyUp(string key) => GetButtonUp(key);
         public static bool GetMouseButton(int button) => GetButton("Mouse" + button);
-        public static bool GetMouseButtonDown(int button) => GetButtonDown("Mouse" + button);
-        public static bool GetMouseButtonUp(int button) => GetButtonUp("Mouse" + button);
         public static bool anyKey => EngineHost.heldThisFrame.Count > 0;
         public static bool anyKeyDown => EngineHost.heldThisFrame.Any(b => !EngineHost.heldLastFrame.Contains(b));
         public static Vector3 mousePosition = Vector3.zero;
         public static bool multiTouchEnabled = false; // a desktop player: no touch screen
-        public static string[] GetJoystickNames() => new string[0];
     }
 
     /// <summary>Kept in a plain file, "key\ttype\tvalue" a line; PLAYERPREFS_FILE sets its place.</summary>
@@ -84,13 +80,9 @@ namespace UnityEngine
 
         static void Set(string key, object value) { values[key] = value; Save(); }
         public static void SetInt(string key, int value) => Set(key, value);
-        public static void SetFloat(string key, float value) => Set(key, value);
         public static void SetString(string key, string value) => Set(key, value);
         public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0) => values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
-        public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) { values.Remove(key); Save(); }
         public static void DeleteAll() { values.Clear(); Save(); }
     }
 
@@ -101,10 +93,7 @@ namespace UnityEngine
         public static bool isEditor = false;
         public static bool isPlaying = true;
         public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-        public static int targetFrameRate = -1;
-        public static string dataPath => Directory.GetCurrentDirectory();
         public static void Quit() { Debug.Log("Application.Quit"); EngineHost.QuitRequested = true; }
-        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
     }
 
     public static class Screen
@@ -120,13 +109,11 @@ namespace UnityEngine
     {
         static int level = 3;
         public static int GetQualityLevel() => level;
-        public static void SetQualityLevel(int l) => level = l;
     }
 
     public static class Debug
     {
-        public static event Action<string> Logged;
-        public static void Log(object message) { Console.WriteLine(message); Logged?.Invoke(Convert.ToString(message)); }
+        public static void Log(object message) => Console.WriteLine(message);
         public static void LogWarning(object message) => Log("Warning: " + message);
         public static void LogError(object message) => Log("Error: " + message);
         public static void DrawLine(Vector3 a, Vector3 b) { }
@@ -152,7 +139,6 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
 
     public struct Scene
     {
@@ -179,7 +165,6 @@ namespace UnityEngine.SceneManagement
         public static int sceneCountInBuildSettings => buildList.Count;
         public static Scene GetActiveScene() => active;
         public static void LoadScene(string name) { Debug.Log("LoadScene " + name); EngineHost.pendingScene = name; }
-        public static void LoadScene(string name, LoadSceneMode mode) => LoadScene(name);
         public static void LoadScene(int index) => LoadScene(buildList[index]);
         public static AsyncOperation LoadSceneAsync(string name)
         {

@@ -50,7 +50,7 @@ namespace UnityEngine
             inputValues.Clear(); GUI.clicks.Clear(); heldLastFrame.Clear(); heldThisFrame.Clear(); Exceptions.Clear();
             pendingScene = null; QuitRequested = false; fixedAccumulator = 0; SceneLoaded = null;
             Time.Reset(); SceneManager.Reset(); Screen.width = 1920; Screen.height = 1080;
-            Physics.gravity = new Vector3(0, -9.81f, 0); Physics.activePairs.Clear(); Camera.ResetStatics();
+            Physics.gravity = new Vector3(0, -9.81f, 0); Physics.activePairs.Clear();
             PlayerPrefs.Load();
         }
 
@@ -161,7 +161,7 @@ namespace UnityEngine
 
         internal static void Awaken(Component c)
         {
-            if (!(c is Behaviour b)) { if (c is Collider || c is Rigidbody) { } return; }
+            if (!(c is Behaviour b)) return;
             if (!b.awoken) { b.awoken = true; Call(b, "Awake", null); }
             if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "OnEnable", null);
         }
@@ -331,7 +331,6 @@ namespace UnityEngine
 
     public class YieldInstruction { }
     public class WaitForEndOfFrame : YieldInstruction { }
-    public class WaitForFixedUpdate : YieldInstruction { }
     public class WaitForSeconds : YieldInstruction
     {
         internal readonly float seconds;

@@ -8,7 +8,6 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
-    public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic }
     [Flags]
     public enum RigidbodyConstraints
     {
@@ -45,7 +44,6 @@ namespace UnityEngine
             }
         }
         public Vector3 ClosestPointOnBounds(Vector3 p) => Vector3.Max(bounds.min, Vector3.Min(bounds.max, p));
-        public bool Raycast(Ray ray, out RaycastHit hit, float maxDistance) => Physics.Cast(this, ray, maxDistance, out hit);
     }
 
     public class BoxCollider : Collider
@@ -76,11 +74,9 @@ namespace UnityEngine
         public float mass = 1, drag, angularDrag = 0.05f;
         public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
         public RigidbodyConstraints constraints;
-        public CollisionDetectionMode collisionDetectionMode;
         public Vector3 position { get => transform.position; set => transform.position = value; }
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }
         public void MovePosition(Vector3 p) => movePosition = p;
-        public void MoveRotation(Quaternion q) => transform.rotation = q;
         public void AddForce(Vector3 f) => AddForce(f, ForceMode.Force);
         public void AddForce(float x, float y, float z) => AddForce(new Vector3(x, y, z));
         public void AddForce(Vector3 f, ForceMode mode)
@@ -89,8 +85,6 @@ namespace UnityEngine
             float dt = Time.fixedDeltaTime;
             velocity += mode == ForceMode.Force ? f * dt / mass : mode == ForceMode.Acceleration ? f * dt : mode == ForceMode.Impulse ? f / mass : f;
         }
-        public void Sleep() => velocity = Vector3.zero;
-        public void WakeUp() { }
         internal void Step(float dt)
         {
             if (movePosition.HasValue) { transform.position = movePosition.Value; movePosition = null; }
@@ -159,17 +153,8 @@ namespace UnityEngine
         }
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers) =>
             Raycast(origin, direction, out _, maxDistance, layerMask);
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance = float.PositiveInfinity, int layerMask = DefaultRaycastLayers)
-        {
-            var hits = new List<RaycastHit>();
-            foreach (var c in Colliders(layerMask)) if (Cast(c, ray, maxDistance, out var h)) hits.Add(h);
-            return hits.ToArray();
-        }
         public static Collider[] OverlapSphere(Vector3 center, float radius, int layerMask = ~0) =>
             Colliders(layerMask).Where(c => (c.ClosestPointOnBounds(center) - center).sqrMagnitude <= radius * radius).ToArray();
-        public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents, Quaternion orientation, int layerMask = ~0) =>
-            Colliders(layerMask).Where(c => c.bounds.Intersects(new Bounds(center, halfExtents * 2))).ToArray();
-        public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents) => OverlapBox(center, halfExtents, Quaternion.identity);
 
         /// <summary>One fixed step: move the bodies, then send the messages of the pairs that overlap.</summary>
         internal static void Simulate(float dt)

@@ -7,10 +7,8 @@ using System.Linq;
 
 namespace UnityEngine
 {
-    public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }
     public enum DepthTextureMode { None = 0, Depth = 1, DepthNormals = 2 }
     public enum TransparencySortMode { Default, Perspective, Orthographic }
-    public enum FilterMode { Point, Bilinear, Trilinear }
     public enum TextureWrapMode { Repeat, Clamp }
     public enum TextureFormat { Alpha8 = 1, ARGB4444 = 2, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
     public enum LightType { Spot, Directional, Point, Area }
@@ -20,17 +18,13 @@ namespace UnityEngine
 
     public class Camera : Behaviour
     {
-        static readonly List<Camera> none = new List<Camera>();
-        internal static void ResetStatics() { }
         public float fieldOfView = 60, nearClipPlane = 0.3f, farClipPlane = 1000, orthographicSize = 5, depth;
         public bool orthographic;
         public Rect rect = new Rect(0, 0, 1, 1);
         public Color backgroundColor = Color.black;
-        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public int cullingMask = -1, eventMask = -1;
         public TransparencySortMode transparencySortMode;
         public DepthTextureMode depthTextureMode;
-        public RenderTexture targetTexture;
         float? aspectOverride;
 
         public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
@@ -50,8 +44,6 @@ namespace UnityEngine
             get => aspectOverride ?? (pixelRect.height > 0 ? pixelRect.width / pixelRect.height : 1);
             set => aspectOverride = value;
         }
-        public void ResetAspect() => aspectOverride = null;
-        public void Render() { }
 
         // half sizes of the view at distance z in front of the camera
         Vector2 HalfView(float z)
@@ -77,24 +69,16 @@ namespace UnityEngine
         public Vector3 ScreenToViewportPoint(Vector3 s) { Rect r = pixelRect; return new Vector3((s.x - r.x) / r.width, (s.y - r.y) / r.height, s.z); }
         public Vector3 WorldToScreenPoint(Vector3 p) => ViewportToScreenPoint(WorldToViewportPoint(p));
         public Vector3 ScreenToWorldPoint(Vector3 s) => ViewportToWorldPoint(ScreenToViewportPoint(s));
-        public Ray ViewportPointToRay(Vector3 v)
-        {
-            Vector3 near = ViewportToWorldPoint(new Vector3(v.x, v.y, nearClipPlane)), far = ViewportToWorldPoint(new Vector3(v.x, v.y, farClipPlane));
-            return new Ray(near, far - near);
-        }
-        public Ray ScreenPointToRay(Vector3 s) => ViewportPointToRay(ScreenToViewportPoint(s));
     }
 
     public class Shader : Object
     {
         public static Shader Find(string name) => new Shader { name = name };
-        public static int PropertyToID(string name) => name.GetHashCode();
     }
 
     public class Texture : Object
     {
         public int width, height;
-        public FilterMode filterMode;
         public TextureWrapMode wrapMode;
     }
     public class Texture2D : Texture
@@ -104,15 +88,8 @@ namespace UnityEngine
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
         public Texture2D() : this(2, 2) { }
         public void SetPixel(int x, int y, Color c) => pixels[y * width + x] = c;
-        public Color GetPixel(int x, int y) => pixels[y * width + x];
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void Apply() { }
-        public byte[] EncodeToPNG() => new byte[0];
-    }
-    public class RenderTexture : Texture
-    {
-        public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
-        public static RenderTexture active;
     }
     public class MovieTexture : Texture
     {
@@ -144,17 +121,12 @@ namespace UnityEngine
         public void SetFloat(string p, float f) => props[p] = f;
         public int GetInt(string p) => (int)GetFloat(p);
         public void SetInt(string p, int i) => props[p] = (float)i;
-        public Vector4 GetVector(string p) => Get(p, Vector4.zero);
-        public void SetVector(string p, Vector4 v) => props[p] = v;
         public Texture GetTexture(string p) => Get<Texture>(p, null);
         public void SetTexture(string p, Texture t) => props[p] = t;
         public Vector2 GetTextureOffset(string p) => Get(p + "_ST_offset", Vector2.zero);
         public void SetTextureOffset(string p, Vector2 v) => props[p + "_ST_offset"] = v;
         public Vector2 GetTextureScale(string p) => Get(p + "_ST_scale", Vector2.one);
         public void SetTextureScale(string p, Vector2 v) => props[p + "_ST_scale"] = v;
-        public bool HasProperty(string p) => true;
-        public void EnableKeyword(string k) { }
-        public void DisableKeyword(string k) { }
     }
 
     public class Renderer : Component
@@ -190,10 +162,6 @@ namespace UnityEngine
         }
     }
     public class MeshRenderer : Renderer { }
-    public class SkinnedMeshRenderer : Renderer { }
-    public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; public bool flipX, flipY; }
-    public class LineRenderer : Renderer { }
-    public class TrailRenderer : Renderer { public float time = 5; }
 
     public class Mesh : Object
     {
@@ -212,7 +180,6 @@ namespace UnityEngine
             foreach (var v in verts) b.Encapsulate(v);
             bounds = b;
         }
-        public void RecalculateNormals() { }
         public void Optimize() { }
         public void Clear() { verts = new Vector3[0]; uv = new Vector2[0]; triangles = new int[0]; }
     }
@@ -241,7 +208,6 @@ namespace UnityEngine
         public LightType type = LightType.Point;
         public int cullingMask = -1;
     }
-    public class Skybox : Behaviour { public Material material; }
 
     public static class RenderSettings
     {
@@ -260,12 +226,6 @@ namespace UnityEngine
         public static void DrawLine(Vector3 a, Vector3 b) { }
     }
 
-    public static class Graphics
-    {
-        public static void Blit(Texture source, RenderTexture dest) { }
-        public static void Blit(Texture source, RenderTexture dest, Material mat) { }
-    }
-
     [Serializable]
     public class GUIStyle
     {
@@ -279,7 +239,6 @@ namespace UnityEngine
         public GUIStyle(GUIStyle other) { fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; font = other.font; }
     }
     [Serializable] public class GUIStyleState { public Color textColor = Color.white; public Texture2D background; }
-    public class GUIContent { public string text; public Texture image; public GUIContent(string text) { this.text = text; } }
     public class GUISkin : Object
     {
         public Font font;
@@ -309,11 +268,6 @@ namespace UnityEngine
         public static void DrawTextureWithTexCoords(Rect r, Texture t, Rect texCoords) { }
         public static void DrawTextureWithTexCoords(Rect r, Texture t, Rect texCoords, bool alphaBlend) { }
     }
-    public static class GUILayout
-    {
-        public static void Label(string text, params object[] options) { }
-        public static bool Button(string text, params object[] options) => false;
-    }
 
     public class AudioClip : Object { public float length; public int samples, frequency = 44100, channels = 2; }
 
@@ -325,43 +279,30 @@ namespace UnityEngine
         public int priority = 128;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; time = 0; }
-        public void Play(ulong delay) => Play();
-        public void PlayDelayed(float delay) => Play();
-        public void PlayOneShot(AudioClip c) { }
-        public void PlayOneShot(AudioClip c, float volumeScale) { }
         public void Stop() { isPlaying = false; time = 0; }
         public void Pause() => isPlaying = false;
-        public void UnPause() => isPlaying = true;
         void Awake() { if (playOnAwake && clip != null) Play(); }
     }
     public class AudioListener : Behaviour { public static float volume = 1; public static bool pause; }
     public class AudioReverbFilter : Behaviour { public float room = -1000, dryLevel, decayTime = 1.49f, reverbLevel = -2602; }
     public class AudioLowPassFilter : Behaviour { public float cutoffFrequency = 5000, lowpassResonanceQ = 1; }
     public class AudioHighPassFilter : Behaviour { public float cutoffFrequency = 5000, highpassResonanceQ = 1; }
-    public class AudioEchoFilter : Behaviour { public float delay = 500, decayRatio = 0.5f, wetMix = 1, dryMix = 1; }
-    public class AudioDistortionFilter : Behaviour { public float distortionLevel = 0.5f; }
-    public class AudioChorusFilter : Behaviour { }
 
     public class Animator : Behaviour
     {
         readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
         public float speed = 1;
-        public RuntimeAnimatorController runtimeAnimatorController;
         public void SetBool(string n, bool v) => parameters[n] = v;
         public bool GetBool(string n) => parameters.TryGetValue(n, out var v) && (bool)v;
         public void SetFloat(string n, float v) => parameters[n] = v;
         public float GetFloat(string n) => parameters.TryGetValue(n, out var v) ? (float)v : 0;
         public void SetInteger(string n, int v) => parameters[n] = v;
         public int GetInteger(string n) => parameters.TryGetValue(n, out var v) ? (int)v : 0;
-        public void SetTrigger(string n) => parameters[n] = true;
-        public void ResetTrigger(string n) => parameters.Remove(n);
         public void Play(string state) => parameters["state"] = state;
         public void Play(string state, int layer) => Play(state);
         public void Play(string state, int layer, float normalizedTime) => Play(state);
     }
-    public class RuntimeAnimatorController : Object { }
     public class AnimationClip : Object { public float length; }
-    public class AnimationState { public float speed = 1, time, normalizedTime; public string name; }
     public class Animation : Behaviour
     {
         public AnimationClip clip;
@@ -370,8 +311,6 @@ namespace UnityEngine
         public bool Play() { isPlaying = true; return true; }
         public bool Play(string name) { isPlaying = true; return true; }
         public void Stop() => isPlaying = false;
-        public bool IsPlaying(string name) => isPlaying;
-        public AnimationState this[string name] => new AnimationState { name = name };
     }
 
     public class ParticleSystem : Component
@@ -391,11 +330,5 @@ namespace UnityEngine
         public void Stop(bool withChildren) => Stop();
         public void Pause() { isPaused = true; isPlaying = false; }
         public void Clear() => particleCount = 0;
-        public void Emit(int count) => particleCount += count;
-        public void Simulate(float t) { }
-        public int GetParticles(Particle[] particles) => Math.Min(particleCount, particles.Length);
-        public void SetParticles(Particle[] particles, int size) => particleCount = size;
-        public struct Particle { public Vector3 position, velocity; public float lifetime, startLifetime, size; public Color32 color; }
     }
-    public class ParticleSystemRenderer : Renderer { }
 }

@@ -18,7 +18,6 @@ namespace UnityEngine.UI
         public Color color = Color.white;
         public Material material;
         public RectTransform rectTransform => gameObject.GetComponent<RectTransform>();
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) => color.a = alpha;
     }
     public class Text : Graphic
     {
@@ -34,5 +33,4 @@ namespace UnityEngine.UI
         public bool preserveAspect;
         public float fillAmount = 1;
     }
-    public class RawImage : Graphic { public Texture texture; }
 }
