@@ -17,13 +17,11 @@ namespace UnityEngine
         public static float unscaledDeltaTime => frameDelta;
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float realtimeSinceStartup => unscaledTime;
-        public static float timeSinceLevelLoad => time - levelLoadTime;
         public static int frameCount { get; private set; }
         public static float timeScale { get => timeScaleValue; set => timeScaleValue = Math.Max(0, value); }
-        internal static float levelLoadTime;
         internal static void BeginFrame(float dt) { frameDelta = dt; time += dt * timeScaleValue; unscaledTime += dt; frameCount++; }
         internal static void InFixedStep(bool on) => inFixed = on;
-        internal static void Reset() { frameDelta = 0; timeScaleValue = 1; time = unscaledTime = levelLoadTime = 0; frameCount = 0; fixedDeltaTime = 0.02f; }
+        internal static void Reset() { frameDelta = 0; timeScaleValue = 1; time = unscaledTime = 0; frameCount = 0; fixedDeltaTime = 0.02f; }
     }
 
     public enum KeyCode
@@ -144,8 +142,6 @@ namespace UnityEngine.SceneManagement
     {
         public string name { get; internal set; }
         public int buildIndex { get; internal set; }
-        public bool isLoaded => name != null;
-        public bool IsValid() => name != null;
     }
 
     public static class SceneManager
@@ -157,12 +153,10 @@ namespace UnityEngine.SceneManagement
         internal static void SetActive(string name)
         {
             active = new Scene { name = name, buildIndex = IndexOf(name) };
-            Time.levelLoadTime = Time.time;
             if (pendingAsync != null) { pendingAsync.isDone = true; pendingAsync = null; }
         }
         internal static bool ActivationHeld => pendingAsync != null && !pendingAsync.allowSceneActivation;
         internal static void Reset() { buildList.Clear(); active = new Scene { name = "", buildIndex = -1 }; pendingAsync = null; }
-        public static int sceneCountInBuildSettings => buildList.Count;
         public static Scene GetActiveScene() => active;
         public static void LoadScene(string name) { Debug.Log("LoadScene " + name); EngineHost.pendingScene = name; }
         public static void LoadScene(int index) => LoadScene(buildList[index]);

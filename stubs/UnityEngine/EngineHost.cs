@@ -16,7 +16,6 @@ namespace UnityEngine
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly List<(Object target, float time)> destroyQueue = new List<(Object, float)>();
         static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        static readonly List<InvokeTimer> invokes = new List<InvokeTimer>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         internal static readonly Dictionary<string, float> inputValues = new Dictionary<string, float>();
         internal static HashSet<string> heldLastFrame = new HashSet<string>(), heldThisFrame = new HashSet<string>();
@@ -46,7 +45,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (var go in Objects.Where(g => g.transform.parent == null).ToList()) DestroyNow(go);
-            Objects.Clear(); scenes.Clear(); destroyQueue.Clear(); coroutines.Clear(); invokes.Clear();
+            Objects.Clear(); scenes.Clear(); destroyQueue.Clear(); coroutines.Clear();
             inputValues.Clear(); GUI.clicks.Clear(); heldLastFrame.Clear(); heldThisFrame.Clear(); Exceptions.Clear();
             pendingScene = null; QuitRequested = false; fixedAccumulator = 0; SceneLoaded = null;
             Time.Reset(); SceneManager.Reset(); Screen.width = 1920; Screen.height = 1080;
@@ -92,7 +91,6 @@ namespace UnityEngine
                 Time.InFixedStep(false);
             }
             Broadcast("Update");
-            RunInvokes();
             RunCoroutines(false);
             Broadcast("LateUpdate");
             foreach (var cam in Live<Camera>().Where(c => c.enabled).ToList())
@@ -134,7 +132,7 @@ namespace UnityEngine
                 if (b.enabled && Alive(b)) Call(b, message, null);
         }
 
-        internal static MethodInfo FindMethod(Type type, string name)
+        static MethodInfo FindMethod(Type type, string name)
         {
             if (methods.TryGetValue((type, name), out var m)) return m;
             for (var t = type; t != null && m == null; t = t.BaseType)
@@ -231,7 +229,6 @@ namespace UnityEngine
             }
             c.destroyed = true;
             coroutines.RemoveAll(r => r.owner == c);
-            invokes.RemoveAll(i => i.owner == c);
         }
 
         internal static Object Clone(Object original, Vector3? position, Quaternion? rotation, Transform parent)
@@ -298,11 +295,6 @@ namespace UnityEngine
             return c;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner, Func<Coroutine, bool> which)
-        {
-            foreach (var c in coroutines.Where(c => c.owner == owner && which(c)).ToList()) { c.done = true; coroutines.Remove(c); }
-        }
-
         static void RunCoroutines(bool endOfFrame)
         {
             foreach (var c in coroutines.ToList())
@@ -312,21 +304,6 @@ namespace UnityEngine
             }
         }
 
-        class InvokeTimer { public MonoBehaviour owner; public string method; public float due, repeat; }
-
-        internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat) =>
-            invokes.Add(new InvokeTimer { owner = owner, method = method, due = Time.time + time, repeat = repeat });
-        internal static void CancelInvoke(MonoBehaviour owner, string method) => invokes.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour owner, string method) => invokes.Any(i => i.owner == owner && i.method == method);
-
-        static void RunInvokes()
-        {
-            foreach (var i in invokes.Where(i => i.due <= Time.time).ToList())
-            {
-                if (i.repeat > 0) i.due += i.repeat; else invokes.Remove(i);
-                if (i.owner) Call(i.owner, i.method, null);
-            }
-        }
     }
 
     public class YieldInstruction { }
@@ -340,14 +317,12 @@ namespace UnityEngine
     public class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour owner;
-        internal readonly string method;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         object waiting;
         float resumeAt;
         internal bool done;
 
-        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); method = routine.GetType().Name.Split('>')[0].TrimStart('<'); }
-        internal bool Holds(IEnumerator e) => stack.Contains(e);
+        internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
 
         internal bool Ready(bool endOfFrame)
         {

@@ -187,28 +187,11 @@ namespace UnityEngine
                 if (value) EngineHost.Call(this, "OnEnable", null); else EngineHost.Call(this, "OnDisable", null);
             }
         }
-        public bool isActiveAndEnabled => enabledFlag && gameObject.activeInHierarchy;
     }
 
     public class MonoBehaviour : Behaviour
     {
-        public bool useGUILayout = true;
         public Coroutine StartCoroutine(IEnumerator routine) => EngineHost.StartCoroutine(this, routine);
-        public Coroutine StartCoroutine(string method) => StartCoroutine(method, null);
-        public Coroutine StartCoroutine(string method, object value)
-        {
-            var m = EngineHost.FindMethod(GetType(), method);
-            return m == null ? null : StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null));
-        }
-        public void StopCoroutine(Coroutine routine) => EngineHost.StopCoroutines(this, c => c == routine);
-        public void StopCoroutine(IEnumerator routine) => EngineHost.StopCoroutines(this, c => c.Holds(routine));
-        public void StopCoroutine(string method) => EngineHost.StopCoroutines(this, c => c.method == method);
-        public void StopAllCoroutines() => EngineHost.StopCoroutines(this, c => true);
-        public void Invoke(string method, float time) => EngineHost.Invoke(this, method, time, -1);
-        public void InvokeRepeating(string method, float time, float repeatRate) => EngineHost.Invoke(this, method, time, repeatRate);
-        public void CancelInvoke() => EngineHost.CancelInvoke(this, null);
-        public void CancelInvoke(string method) => EngineHost.CancelInvoke(this, method);
-        public bool IsInvoking(string method) => EngineHost.IsInvoking(this, method);
         public static void print(object message) => Debug.Log(message);
     }
 

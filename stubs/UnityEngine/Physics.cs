@@ -70,9 +70,9 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         internal Vector3? movePosition;
-        public Vector3 velocity, angularVelocity;
-        public float mass = 1, drag, angularDrag = 0.05f;
-        public bool useGravity = true, isKinematic, freezeRotation, detectCollisions = true;
+        public Vector3 velocity;
+        public float mass = 1;
+        public bool useGravity = true, isKinematic;
         public RigidbodyConstraints constraints;
         public Vector3 position { get => transform.position; set => transform.position = value; }
         public Quaternion rotation { get => transform.rotation; set => transform.rotation = value; }

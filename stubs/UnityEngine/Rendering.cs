@@ -28,9 +28,6 @@ namespace UnityEngine
         float? aspectOverride;
 
         public static Camera main => GameObject.FindGameObjectsWithTag("MainCamera").Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
-        public static Camera current => main;
-        public static Camera[] allCameras => Object.FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray();
-        public static int allCamerasCount => allCameras.Length;
 
         public Rect pixelRect
         {
@@ -133,12 +130,8 @@ namespace UnityEngine
     {
         Material[] shared = { new Material((Shader)null) { name = "Default-Material" } };
         bool instanced;
-        public bool enabled = true, receiveShadows = true;
-        public int sortingOrder;
-        public string sortingLayerName = "Default";
-        public bool isVisible => enabled && gameObject.activeInHierarchy;
+        public bool enabled = true;
         public Material sharedMaterial { get => shared.Length > 0 ? shared[0] : null; set { shared = new[] { value }; instanced = false; } }
-        public Material[] sharedMaterials { get => shared; set { shared = value; instanced = false; } }
         /// <summary>As in Unity: the first read makes this renderer its own copies, named "... (Instance)".</summary>
         public Material material { get => materials.Length > 0 ? materials[0] : null; set { shared = new[] { value }; instanced = true; } }
         public Material[] materials
@@ -166,13 +159,11 @@ namespace UnityEngine
     public class Mesh : Object
     {
         Vector3[] verts = new Vector3[0];
-        public Vector2[] uv = new Vector2[0], uv2 = new Vector2[0];
+        public Vector2[] uv = new Vector2[0];
         public Vector3[] normals = new Vector3[0];
         public int[] triangles = new int[0];
-        public Color[] colors = new Color[0];
         public Bounds bounds;
         public Vector3[] vertices { get => (Vector3[])verts.Clone(); set { verts = (Vector3[])value.Clone(); RecalculateBounds(); } }
-        public int vertexCount => verts.Length;
         public void RecalculateBounds()
         {
             if (verts.Length == 0) { bounds = new Bounds(); return; }
@@ -193,7 +184,7 @@ namespace UnityEngine
             get
             {
                 if (own == null && shared != null)
-                    own = new Mesh { name = shared.name + " Instance", vertices = shared.vertices, uv = (Vector2[])shared.uv.Clone(), uv2 = (Vector2[])shared.uv2.Clone(), triangles = (int[])shared.triangles.Clone(), normals = (Vector3[])shared.normals.Clone() };
+                    own = new Mesh { name = shared.name + " Instance", vertices = shared.vertices, uv = (Vector2[])shared.uv.Clone(), triangles = (int[])shared.triangles.Clone(), normals = (Vector3[])shared.normals.Clone() };
                 return own;
             }
             set { own = value; }
@@ -203,7 +194,7 @@ namespace UnityEngine
 
     public class Light : Behaviour
     {
-        public float intensity = 1, range = 10, spotAngle = 30, shadowStrength = 1;
+        public float intensity = 1, range = 10;
         public Color color = Color.white;
         public LightType type = LightType.Point;
         public int cullingMask = -1;
@@ -212,9 +203,7 @@ namespace UnityEngine
     public static class RenderSettings
     {
         public static bool fog;
-        public static Color fogColor = Color.gray, ambientLight = Color.gray;
-        public static float fogDensity = 0.01f, fogStartDistance, fogEndDistance = 300;
-        public static Material skybox;
+        public static Color ambientLight = Color.gray;
     }
 
     public static class Gizmos
@@ -233,7 +222,6 @@ namespace UnityEngine
         public FontStyle fontStyle;
         public TextAnchor alignment;
         public Font font;
-        public bool wordWrap;
         public GUIStyleState normal = new GUIStyleState();
         public GUIStyle() { }
         public GUIStyle(GUIStyle other) { fontSize = other.fontSize; fontStyle = other.fontStyle; alignment = other.alignment; font = other.font; }
@@ -274,9 +262,8 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1, pitch = 1, time, spatialBlend, panStereo, minDistance = 1, maxDistance = 500, dopplerLevel = 1;
-        public bool loop, mute, playOnAwake = true, ignoreListenerPause, ignoreListenerVolume, bypassEffects;
-        public int priority = 128;
+        public float volume = 1, pitch = 1, time;
+        public bool loop, mute, playOnAwake = true;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; time = 0; }
         public void Stop() { isPlaying = false; time = 0; }
@@ -284,9 +271,9 @@ namespace UnityEngine
         void Awake() { if (playOnAwake && clip != null) Play(); }
     }
     public class AudioListener : Behaviour { public static float volume = 1; public static bool pause; }
-    public class AudioReverbFilter : Behaviour { public float room = -1000, dryLevel, decayTime = 1.49f, reverbLevel = -2602; }
-    public class AudioLowPassFilter : Behaviour { public float cutoffFrequency = 5000, lowpassResonanceQ = 1; }
-    public class AudioHighPassFilter : Behaviour { public float cutoffFrequency = 5000, highpassResonanceQ = 1; }
+    public class AudioReverbFilter : Behaviour { public float room = -1000, dryLevel; }
+    public class AudioLowPassFilter : Behaviour { public float cutoffFrequency = 5000; }
+    public class AudioHighPassFilter : Behaviour { public float cutoffFrequency = 5000; }
 
     public class Animator : Behaviour
     {
@@ -316,19 +303,15 @@ namespace UnityEngine
     public class ParticleSystem : Component
     {
         public bool isPlaying { get; private set; }
-        public bool isStopped => !isPlaying;
         public bool isPaused { get; private set; }
         public bool playOnAwake = true, loop = true;
-        public float emissionRate = 10, startSpeed = 5, startLifetime = 5, startSize = 1, startDelay, duration = 5, playbackSpeed = 1, gravityModifier, startRotation;
+        public float emissionRate = 10, startSpeed = 5, startLifetime = 5, startSize = 1;
         public Color startColor = Color.white;
-        public int maxParticles = 1000;
-        public bool enableEmission = true;
-        public int particleCount { get; private set; }
         public void Play() { isPlaying = true; isPaused = false; }
         public void Play(bool withChildren) => Play();
         public void Stop() => isPlaying = false;
         public void Stop(bool withChildren) => Stop();
         public void Pause() { isPaused = true; isPlaying = false; }
-        public void Clear() => particleCount = 0;
+        public void Clear() { }
     }
 }
