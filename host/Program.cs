@@ -23,8 +23,7 @@ public static class Program
 
         EngineHost.Reset();
         EngineHost.SceneLoaded += name => Console.WriteLine("[scene] " + name);
-        TitleScene.Register();
-        EngineHost.Start(TitleScene.Name);
+        TitleScene.Start();
         EngineHost.Step(60);
         foreach (var button in presses)
         {

@@ -18,7 +18,12 @@ public static class TitleScene
         "World03Level01SECTR", "World04Level01SECTR", "World04Level02SECTR", "ShrinkScreenEnding02", "CreditsGarroTo"
     };
 
-    public static void Register() => EngineHost.RegisterScene(Name, Build);
+    /// <summary>Registers the title scene and loads it, as the engine loads the first scene at start.</summary>
+    public static void Start()
+    {
+        EngineHost.RegisterScene(Name, Build);
+        EngineHost.Start(Name);
+    }
 
     static GameObject Make(string name, Transform parent = null, bool active = true)
     {

@@ -17,11 +17,10 @@ static class TestGame
     }
 
     /// <summary>A fresh program from the same save: what a second run of the game does.</summary>
-    public static void Restart(Action<string> beforeStart = null)
+    public static void Restart()
     {
         EngineHost.Reset();
-        TitleScene.Register();
-        EngineHost.Start(TitleScene.Name);
+        TitleScene.Start();
         EngineHost.Step(40);
     }
 
