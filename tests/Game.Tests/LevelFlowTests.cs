@@ -17,14 +17,12 @@ public class LevelFlowTests
         return levelEnd;
     }
 
-    static void RunRight(int frames) { EngineHost.Press("KeyboardRight1"); EngineHost.Step(frames); EngineHost.Release("KeyboardRight1"); }
-
     [Fact]
     public void TheLevelEndLoadsTheNextLevelAndItIsSaved()
     {
         TestGame.StartTitle();
         TestLevel.Load("World01Level02SECTR", () => EndTrigger("World01Level03SECTR"));
-        RunRight(60);
+        TestGame.Hold("KeyboardRight1", 60);
         Assert.Equal("World01Level03SECTR", TestGame.Scene);
         Assert.Equal("World01Level03SECTR", PlayerPrefs.GetString("Level"));
         TestGame.NoErrors();
@@ -36,7 +34,7 @@ public class LevelFlowTests
         TestGame.StartTitle();
         EngineHost.RegisterScene("Transition01", () => new GameObject("Transition").AddComponent<GoToLevelAfterXTime>());
         TestLevel.Load("World01Level02SECTR", () => EndTrigger("World01Level03SECTR", "Transition01", keep: true));
-        RunRight(60);
+        TestGame.Hold("KeyboardRight1", 60);
         Assert.Equal("Transition01", TestGame.Scene);
         EngineHost.Step(10);
         Assert.Equal("Transition01", TestGame.Scene);
@@ -57,7 +55,7 @@ public class LevelFlowTests
         EngineHost.Step(60);
         Assert.Equal("World01Level02SECTR", TestGame.Scene);
         Assert.False(TestGame.Find<PreLoadManager>("PreLoadManager").theAsync.isDone);
-        RunRight(60);
+        TestGame.Hold("KeyboardRight1", 60);
         Assert.Equal("World01Level03SECTR", TestGame.Scene);
     }
 
@@ -73,7 +71,7 @@ public class LevelFlowTests
         hub.currentWorld = 2;
         TestLevel.Load("World02Level02SECTR", () => EndTrigger("World02Level03SECTR").endOfWorld = true);
         Assert.True(hub.enabled);
-        RunRight(60);
+        TestGame.Hold("KeyboardRight1", 60);
         Assert.Equal("World02Level03SECTR", TestGame.Scene);
         Assert.True(hub.doneWithWorld2);
         Assert.Equal(1, hub.world2Level);

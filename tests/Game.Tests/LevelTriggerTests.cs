@@ -6,8 +6,6 @@ public class LevelTriggerTests
 {
     static GameObject Trigger(string name, float x) => TestLevel.Box(name, new Vector3(x, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true);
 
-    static void WalkRight(int frames) { EngineHost.Press("KeyboardRight1"); EngineHost.Step(frames); EngineHost.Release("KeyboardRight1"); }
-
     [Fact]
     public void AMoveTriggerStartsALerpMoveAndAGenericMove()
     {
@@ -29,7 +27,7 @@ public class LevelTriggerTests
         });
         EngineHost.Step(20);
         Assert.Equal(0f, door.transform.position.y, 2);
-        WalkRight(30);
+        TestGame.Hold("KeyboardRight1", 30);
         EngineHost.Step(60);
         Assert.Equal(4f, door.transform.position.y, 1);
         Assert.Equal(1f, block.transform.position.y, 2);
@@ -49,10 +47,10 @@ public class LevelTriggerTests
             button.objectToEffect = wall;
             button.toggle = true;
         });
-        WalkRight(20);
+        TestGame.Hold("KeyboardRight1", 20);
         Assert.False(wall.GetComponent<Renderer>().enabled);
         Assert.False(wall.GetComponent<Collider>().enabled);
-        WalkRight(30);
+        TestGame.Hold("KeyboardRight1", 30);
         Assert.True(wall.GetComponent<Renderer>().enabled);
         Assert.True(wall.GetComponent<Collider>().enabled);
     }
@@ -66,7 +64,7 @@ public class LevelTriggerTests
             var t = Trigger("Teleport", 2).AddComponent<TeleportPlayer>();
             t.xToMoveTo = -8; t.yToMoveTo = 3; t.zToMoveTo = 0; t.delay = -1;
         });
-        WalkRight(20);
+        TestGame.Hold("KeyboardRight1", 20);
         // It keeps running right from where it landed; the camera came along.
         Assert.InRange(TestLevel.Player.transform.position.x, -8f, -6f);
         Assert.InRange(TestLevel.Camera.transform.position.x, -8f, -6f);
@@ -92,7 +90,7 @@ public class LevelTriggerTests
             toggle.objectsToTrigger = new[] { lamp };
             toggle.onlyTriggerOnce = true;
         });
-        WalkRight(30);
+        TestGame.Hold("KeyboardRight1", 30);
         EngineHost.Step(5);
         Assert.Equal(new Vector3(6, 0, 0), GameObject.Find("Bridge(Clone)").transform.position);
         Assert.True(crate == null);

@@ -6,8 +6,6 @@ public class PlayerTests
 {
     static Vector3 PlayerAt => TestLevel.Player.transform.position;
 
-    static void Hold(string button, int frames) { EngineHost.Press(button); EngineHost.Step(frames); EngineHost.Release(button); }
-
     [Fact]
     public void ThePlayerStandsRunsJumpsAndLands()
     {
@@ -17,13 +15,13 @@ public class PlayerTests
         Assert.True(physics.grounded);
         Assert.Equal(0.5f, PlayerAt.y, 2);
 
-        Hold("KeyboardRight1", 30);
+        TestGame.Hold("KeyboardRight1", 30);
         Assert.InRange(PlayerAt.x, 2f, 6f);
         float x = PlayerAt.x;
         EngineHost.Step(30);
         Assert.InRange(PlayerAt.x - x, 0f, 1f);   // slows to a stop when released
 
-        Hold("KeyboardSpace1", 10);
+        TestGame.Hold("KeyboardSpace1", 10);
         EngineHost.Step(5);
         Assert.False(physics.grounded);
         Assert.True(PlayerAt.y > 1.5f);
@@ -38,7 +36,7 @@ public class PlayerTests
     {
         TestGame.StartTitle();
         TestLevel.Load(extra: () => TestLevel.Ground(new Vector3(3, 1, 0), new Vector3(1, 3, 2)));
-        Hold("KeyboardRight1", 60);
+        TestGame.Hold("KeyboardRight1", 60);
         Assert.InRange(PlayerAt.x, 1.5f, 2.5f);
         Assert.True(TestLevel.Player.GetComponent<PlayerPhysics>().movementStopped);
     }
@@ -76,7 +74,7 @@ public class PlayerTests
 
         // Letting go of the lock key unlocks the camera again.
         EngineHost.Release("KeyboardRight1");
-        Hold("KeyboardLeftCtrl1", 3);
+        TestGame.Hold("KeyboardLeftCtrl1", 3);
         EngineHost.Step(2);
         Assert.False(TestLevel.Player.GetComponent<PlayerMovement>().cameraFrozen);
     }

@@ -24,6 +24,9 @@ static class TestGame
         EngineHost.Step(40);
     }
 
+    /// <summary>Holds a button down for some frames, then lets it go.</summary>
+    public static void Hold(string button, int frames) { EngineHost.Press(button); EngineHost.Step(frames); EngineHost.Release(button); }
+
     public static void StartTitle() { NewSave(); Restart(); }
 
     /// <summary>Loads a scene holding only what build makes, as a level's scene file would.</summary>
