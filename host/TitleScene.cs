@@ -86,7 +86,7 @@ public static class TitleScene
         var watermark = Make("Watermark");
         With<NewGamePlusControl>(watermark, n =>
         {
-            n.theWrapTrackPlane = TrackPlane("WrapTrackPlane03");
+            n.theWrapTrackPlane = TrackPlane("WrapTrackPlane");
             n.theWrapTrackPlaneSplit1 = TrackPlane("WrapTrackPlaneSplit1");
             n.theWrapTrackPlaneSplit2 = TrackPlane("WrapTrackPlaneSplit2");
             n.theWrapTrackPlaneSplit3 = TrackPlane("WrapTrackPlaneSplit3");

@@ -353,6 +353,7 @@ public class PauseManager : MonoBehaviour {
 			// While unpaused, every menu effect is reset so the next pause starts fully opaque
 			// with the box collapsed.
 			doingAnimNumber = 0;
+			doingAnim = false;
 			
 			darkenScreenColor = new Color (darkenScreenColor.r, darkenScreenColor.g, darkenScreenColor.b, 1);
 			

@@ -18,7 +18,8 @@ namespace GAudio
             if (pulseInterval > 0 && (untilPulse -= Time.deltaTime) <= 0) { untilPulse += pulseInterval; Pulse(); }
             if (sincePulse > lerpDuration) return;
             DidLerp(Mathf.Lerp(fromValue, toValue, sincePulse / lerpDuration));
-            sincePulse += Time.deltaTime;
+            // The last step lands on toValue, then the lerp stops until the next pulse.
+            sincePulse = sincePulse < lerpDuration ? Mathf.Min(sincePulse + Time.deltaTime, lerpDuration) : float.PositiveInfinity;
         }
     }
 

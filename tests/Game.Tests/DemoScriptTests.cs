@@ -131,10 +131,10 @@ public class DemoScriptTests
         });
         // A pulse starts at 2 and eases back to 1 over a quarter second.
         Assert.InRange(scale.transform.localScale.x, 1f, 2f);
-        EngineHost.Step(12);
-        Assert.Equal(1f, scale.transform.localScale.x, 1);
-        Assert.Equal(1f, light.GetComponent<Light>().intensity, 1);
-        EngineHost.Step(14);
+        EngineHost.Step(13);
+        Assert.Equal(1f, scale.transform.localScale.x);
+        Assert.Equal(1f, light.GetComponent<Light>().intensity);
+        EngineHost.Step(13);
         Assert.True(scale.transform.localScale.x > 1.5f);
         Assert.True(light.GetComponent<Light>().intensity > 1.5f);
     }

@@ -11,19 +11,30 @@ public class NewGamePlusTests
         PlayerPrefs.SetInt("BeatGame", 1);
         PlayerPrefs.SetString("Level", "World01Level01SECTRTest02");
         TestGame.Restart();
-        TestLevel.Register("World01Level01SECTRTest02");
+        TestLevel.Register("World01Level01SECTRTest02", () =>
+        {
+            TestLevel.Box("NewGamePlusTrigger", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<NewGamePlusTrigger>();
+            TestLevel.Box("PlaneSpeed", new Vector3(3, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<ChangeNewGamePlusPlaneMoveSpeedTrigger>().moveSpeedXToChangeTo = 16;
+        });
         Assert.Equal("NEW GAME+", MainMenu.mainMenu.textPlay.text);
         EngineHost.Tap("KeyboardEnter1", 20);
         EngineHost.Tap("KeyboardEnter1", 20);
         var ngp = TestGame.Find<NewGamePlusControl>("Watermark");
         Assert.True(ngp.isNewGamePlus);
+        ngp.tempDisableForTheseLevels = new[] { "World01Level01SECTRTest02" };
         EngineHost.Step(200);
         Assert.Equal("World01Level01SECTRTest02", TestGame.Scene);
-        Assert.NotNull(GameObject.Find("WrapTrackPlane03(Clone)"));
+        var plane = GameObject.Find("WrapTrackPlane(Clone)").GetComponent<MoveTextureWithPlayer>();
+        Assert.False(plane.enabled);
         var watcher = GameObject.Find("CameraWatchingPlane(Clone)");
         Assert.NotNull(watcher);
         Assert.Same(watcher, TestLevel.PauseMenuObject.GetComponent<PauseMenu>().theCameraWatchingNewGamePlusPlane);
         Assert.NotNull(TestLevel.Camera.transform.Find("SPCameraCopy(Clone)"));
+        // Crossing the level's triggers starts the plane's scrolling and sets its speeds.
+        TestGame.Hold("KeyboardRight1", 30);
+        Assert.True(plane.enabled);
+        Assert.Equal(16f, plane.moveSpeedX);
+        Assert.Equal(9f, plane.moveSpeedY);
         TestGame.NoErrors();
     }
 
@@ -33,7 +44,7 @@ public class NewGamePlusTests
         TestGame.StartTitle();
         TestLevel.Load();
         Assert.False(TestGame.Find<NewGamePlusControl>("Watermark").isNewGamePlus);
-        Assert.Null(GameObject.Find("WrapTrackPlane03(Clone)"));
+        Assert.Null(GameObject.Find("WrapTrackPlane(Clone)"));
         Assert.Null(TestLevel.Camera.transform.Find("SPCameraCopy(Clone)"));
     }
 
@@ -46,6 +57,6 @@ public class NewGamePlusTests
         ngp.disableForTheseLevels = new[] { TestLevel.Scene() };
         TestLevel.Load();
         Assert.True(ngp.disableNewGamePlus);
-        Assert.Null(GameObject.Find("WrapTrackPlane03(Clone)"));
+        Assert.Null(GameObject.Find("WrapTrackPlane(Clone)"));
     }
 }

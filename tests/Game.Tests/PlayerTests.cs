@@ -125,4 +125,33 @@ public class PauseTests
         Assert.Equal(1f, Time.timeScale);
         Assert.Single(Object.FindObjectsOfType<InputMethodTracker>());
     }
+
+    [Fact]
+    public void TheSecondPauseOfThePauseManagerStillReachesTheMenu()
+    {
+        TestGame.StartTitle();
+        TestLevel.Load(extra: () =>
+        {
+            TestLevel.PauseMenuObject.SetActive(false);
+            var p = TestLevel.Make("PauseManager").AddComponent<PauseManager>();
+            p.thePauseAmbience = p.gameObject.AddComponent<AudioSource>();
+            p.theMainMenuToGoTo = TitleScene.Name;
+            p.menuIconScale = 1;
+            p.iconMovementSpacing = 0.25f;
+            p.optionsOpenMenuSpeed = p.quitOpenMenuSpeed = p.menuOpenMenuSpeed = 5000;
+            p.resumeMoveSpeed = p.menuMoveSpeed = p.quitMoveSpeed = p.optionsMoveSpeed = 5000;
+            p.greenBoxGrowSpeed = p.greenBoxHeightGrowSpeed = 20000;
+            p.greenBoxAlphaFadeSpeed = p.darkenScreenAlphaFadeSpeed = 10;
+        });
+        var pause = TestGame.Find<PauseManager>("PauseManager");
+        EngineHost.Tap("KeyboardEsc1", 30);
+        EngineHost.Tap("KeyboardEnter1", 60);      // RESUME
+        Assert.False(pause.paused);
+        Assert.Equal(1f, Time.timeScale);
+        EngineHost.Tap("KeyboardEsc1", 30);
+        EngineHost.Tap("KeyboardUp1", 30);         // RESUME -> MENU
+        Assert.Equal(1f, pause.selected);
+        EngineHost.Tap("KeyboardEnter1", 60);
+        Assert.Equal(TitleScene.Name, TestGame.Scene);
+    }
 }
