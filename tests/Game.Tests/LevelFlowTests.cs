@@ -148,33 +148,40 @@ public class HubTests
         return s;
     }
 
+    /// <summary>The hub's camera "Camera" with its control, and the cube turning to the worlds.</summary>
+    static HubCameraControl HubCamera()
+    {
+        var camera = new GameObject("Camera");
+        camera.AddComponent<Camera>();
+        var hubCamera = camera.AddComponent<HubCameraControl>();
+        var cube = new GameObject("HubCube").AddComponent<HubCubeRotate>();
+        TestLevel.LinkAssets(cube, 3, "theHubManager", "theHubCamera", "world1Sound", "world2Sound", "world3Sound", "world4Sound",
+            "theControllerJumpIcon", "theKeyboardJumpIcon");
+        foreach (var arrow in new[] { cube.leftArrow, cube.rightArrow })
+        {
+            var holder = TestLevel.Make(arrow.name + "Holder");
+            holder.AddComponent<LerpMove>();
+            arrow.transform.SetParent(holder.transform, false);
+        }
+        cube.theHubCamera = camera;
+        hubCamera.theHubCube = cube.gameObject;
+        cube.world1Scenery = new[] { Scenery("World1Tree") };
+        cube.world2Scenery = new[] { Scenery("World2Tree") };
+        return hubCamera;
+    }
+
     [Fact]
     public void TheCubeShowsTheSelectedWorldAndFadesItOutForTheLoadAnimation()
     {
         TestGame.StartTitle();
-        HubCubeRotate cube = null;
         HubCameraControl hubCamera = null;
         TestGame.Level("CubeHub01", () =>
         {
             var hub = Hub(2);
             hub.doneWithWorld1 = true;
             hub.doneWithWorld2 = true;
-            var camera = new GameObject("Camera");
-            camera.AddComponent<Camera>();
-            hubCamera = camera.AddComponent<HubCameraControl>();
-            var cubeObject = new GameObject("HubCube");
-            cube = cubeObject.AddComponent<HubCubeRotate>();
-            TestLevel.LinkAssets(cube, 3, "theHubManager", "theHubCamera", "world1Sound", "world2Sound", "world3Sound", "world4Sound",
-                "theControllerJumpIcon", "theKeyboardJumpIcon");
-            foreach (var arrow in new[] { cube.leftArrow, cube.rightArrow })
-            {
-                var holder = TestLevel.Make(arrow.name + "Holder");
-                holder.AddComponent<LerpMove>();
-                arrow.transform.SetParent(holder.transform, false);
-            }
-            cube.theHubCamera = camera;
-            cube.world1Scenery = new[] { Scenery("World1Tree") };
-            cube.world2Scenery = new[] { Scenery("World2Tree") };
+            hubCamera = HubCamera();
+            hubCamera.loadLevelAnimationTime = 10;
         });
         EngineHost.Step(2);
         var hubManager = TestGame.Find<HubManager>("HubManager");
@@ -190,18 +197,55 @@ public class HubTests
     }
 
     [Fact]
+    public void RightThenConfirmEntersWorldTwoALockedWorldIsRefused()
+    {
+        TestGame.StartTitle();
+        HubCameraControl hubCamera = null;
+        TestGame.Level("CubeHub01", () =>
+        {
+            var hub = Hub(0);
+            hub.world4Locked = true;
+            hub.gameObject.AddComponent<DontDestroyThisOnLoad>();
+            hub.theStartLevelIcon = EngineHost.Prefab("StartLevelIcon");
+            hubCamera = HubCamera();
+            hubCamera.world2FirstLevel = "World02Level01";
+            hubCamera.loadLevelAnimationTime = 0.5f;
+        });
+        TestLevel.Register("World02Level01");
+        var hubManager = TestGame.Find<HubManager>("HubManager");
+        EngineHost.Tap("KeyboardLeft1", 10);        // world 1 -> world 4, which is locked
+        Assert.Equal(4, hubManager.selection);
+        EngineHost.Tap("KeyboardEnter1", 40);
+        Assert.False(hubCamera.doLoadLevelAnimation);
+        Assert.Equal("CubeHub01", TestGame.Scene);
+
+        EngineHost.Tap("KeyboardRight1", 10);       // 4 -> 1
+        EngineHost.Tap("KeyboardRight1", 10);       // 1 -> 2
+        Assert.Equal(2, hubManager.selection);
+        EngineHost.Tap("KeyboardEnter1", 10);
+        Assert.True(hubCamera.doLoadLevelAnimation);
+        Assert.Equal("CubeHub01", TestGame.Scene);
+        EngineHost.Step(30);
+        Assert.Equal("World02Level01", TestGame.Scene);
+        Assert.Equal(2, hubManager.currentWorld);
+        Assert.NotNull(TestLevel.Camera.transform.Find("StartLevelIcon(Clone)"));
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void ADestroyTriggerCanHandTheViewToTheOtherHubCamera()
     {
         TestGame.StartTitle();
         Camera first = null, second = null;
         TestLevel.Load("CubeHub01", () =>
         {
-            var a = new GameObject("Camera");
-            first = a.AddComponent<Camera>();
+            Hub(1);
+            var hubCamera = HubCamera();
+            first = hubCamera.GetComponent<Camera>();
             var b = new GameObject("Camera2");
             second = b.AddComponent<Camera>();
             second.enabled = false;
-            a.AddComponent<HubCameraControl>().theOtherCamera = b;
+            hubCamera.theOtherCamera = b;
             var trigger = TestLevel.Box("Gate", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<DestroyObjectTrigger>();
             trigger.objectToDestroy = TestLevel.Box("Wall", new Vector3(8, 1, 0), Vector3.one);
             trigger.swapCameras = true;
