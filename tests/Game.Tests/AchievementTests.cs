@@ -27,7 +27,7 @@ public class AchievementTests
     {
         SteamUserStats.ResetAllStats(true);
         TestGame.StartTitle();
-        TestLevel.Load(extra: () => TestLevel.Box("UFO", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), "UFOTrigger", true));
+        TestLevel.Load(extra: () => TestLevel.Trigger("UFO", 2, "UFOTrigger"));
         EngineHost.Press("KeyboardRight1");
         EngineHost.Step(20);
         Assert.Equal(new[] { "FoundSecret" }, SteamUserStats.Achieved);

@@ -10,9 +10,9 @@ public class CameraTriggerTests
         TestGame.StartTitle();
         TestLevel.Load(extra: () =>
         {
-            var distance = TestLevel.Box("CamDistance", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<TriggerChangeCameraDistance>();
+            var distance = TestLevel.Trigger("CamDistance", 2).AddComponent<TriggerChangeCameraDistance>();
             distance.newCameraDistance = 15; distance.newOnCamDetectorWidth = 30; distance.newOnCamDetectorHeight = 17;
-            var zoom = TestLevel.Box("ZoomOut", new Vector3(5, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<CameraZoomOutTrigger>();
+            var zoom = TestLevel.Trigger("ZoomOut", 5).AddComponent<CameraZoomOutTrigger>();
             zoom.zoomOutSpeed = 10; zoom.stopZoomOutAtZ = 20;
         });
         var follow = TestLevel.Camera.GetComponent<SPCameraFollowObject>();

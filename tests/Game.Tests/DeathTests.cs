@@ -10,7 +10,7 @@ public class DeathTests
         TestGame.StartTitle();
         TestLevel.Load(extra: () =>
         {
-            TestLevel.Box("Checkpoint", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), "Checkpoint", true).AddComponent<Checkpoint>();
+            TestLevel.Trigger("Checkpoint", 2, "Checkpoint").AddComponent<Checkpoint>();
             TestLevel.Box("Spikes", new Vector3(6, 0.5f, 0), new Vector3(1, 2, 2), "Death", true).AddComponent<DeathTrigger>().disableParticles = true;
         });
         var death = TestLevel.Player.GetComponent<PlayerDeathControl>();
@@ -30,7 +30,7 @@ public class DeathTests
         TestGame.StartTitle();
         TestLevel.Load(extra: () =>
         {
-            var checkpoint = TestLevel.Box("Checkpoint", new Vector3(1, 0.5f, 0), new Vector3(0.5f, 2, 2), "Checkpoint", true).AddComponent<Checkpoint>();
+            var checkpoint = TestLevel.Trigger("Checkpoint", 1, "Checkpoint").AddComponent<Checkpoint>();
             checkpoint.hasNoWrapAndCollectibleInvolved = true;
             checkpoint.collectible1ToTrack = TestLevel.Collectible(new Vector3(3, 0.5f, 0), 1);
             checkpoint.collectible1ToSpawn = TestLevel.Collectible(Vector3.zero, 1, prefab: true);

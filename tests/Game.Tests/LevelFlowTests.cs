@@ -246,7 +246,7 @@ public class HubTests
             second = b.AddComponent<Camera>();
             second.enabled = false;
             hubCamera.theOtherCamera = b;
-            var trigger = TestLevel.Box("Gate", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<DestroyObjectTrigger>();
+            var trigger = TestLevel.Trigger("Gate", 2).AddComponent<DestroyObjectTrigger>();
             trigger.objectToDestroy = TestLevel.Box("Wall", new Vector3(8, 1, 0), Vector3.one);
             trigger.swapCameras = true;
         });

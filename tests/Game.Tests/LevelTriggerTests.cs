@@ -4,8 +4,6 @@ using Xunit;
 /// <summary>Job 15: level triggers move, toggle, teleport, create and destroy their targets.</summary>
 public class LevelTriggerTests
 {
-    static GameObject Trigger(string name, float x) => TestLevel.Box(name, new Vector3(x, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true);
-
     [Fact]
     public void AMoveTriggerStartsALerpMoveAndAGenericMove()
     {
@@ -22,8 +20,8 @@ public class LevelTriggerTests
             block.AddComponent<Rigidbody>().isKinematic = true;
             var move = block.AddComponent<GenericMove>();
             move.moveSpeed = new Vector3(0, 2, 0); move.yToStopAt = 1; move.zToStopAt = -5;
-            Trigger("MoveDoor", 2).AddComponent<MoveTrigger>().objectToTrigger = door;
-            Trigger("MoveBlock", 3).AddComponent<MoveTrigger>().objectToTrigger = block;
+            TestLevel.Trigger("MoveDoor", 2).AddComponent<MoveTrigger>().objectToTrigger = door;
+            TestLevel.Trigger("MoveBlock", 3).AddComponent<MoveTrigger>().objectToTrigger = block;
         });
         EngineHost.Step(20);
         Assert.Equal(0f, door.transform.position.y, 2);
@@ -43,7 +41,7 @@ public class LevelTriggerTests
         TestLevel.Load(extra: () =>
         {
             wall = TestLevel.Box("Wall", new Vector3(9, 1, 0), new Vector3(1, 3, 2));
-            var button = Trigger("Button", 2).AddComponent<Button>();
+            var button = TestLevel.Trigger("Button", 2).AddComponent<Button>();
             button.objectToEffect = wall;
             button.toggle = true;
         });
@@ -61,7 +59,7 @@ public class LevelTriggerTests
         TestGame.StartTitle();
         TestLevel.Load(extra: () =>
         {
-            var t = Trigger("Teleport", 2).AddComponent<TeleportPlayer>();
+            var t = TestLevel.Trigger("Teleport", 2).AddComponent<TeleportPlayer>();
             t.xToMoveTo = -8; t.yToMoveTo = 3; t.zToMoveTo = 0; t.delay = -1;
         });
         TestGame.Hold("KeyboardRight1", 20);
@@ -82,11 +80,11 @@ public class LevelTriggerTests
             lamp = TestLevel.Make("Lamp");
             lamp.AddComponent<Light>();
             lamp.AddComponent<ToggleVisibility>().isLight = true;
-            var create = Trigger("Create", 2).AddComponent<CreateObject>();
+            var create = TestLevel.Trigger("Create", 2).AddComponent<CreateObject>();
             create.theObjectToCreate = EngineHost.Prefab("Bridge");
             create.createAtPos = new Vector3(6, 0, 0);
-            Trigger("Destroy", 2.5f).AddComponent<DestroyObjectTrigger>().objectToDestroy = crate;
-            var toggle = Trigger("Toggle", 3).AddComponent<TriggerToggleVisibility>();
+            TestLevel.Trigger("Destroy", 2.5f).AddComponent<DestroyObjectTrigger>().objectToDestroy = crate;
+            var toggle = TestLevel.Trigger("Toggle", 3).AddComponent<TriggerToggleVisibility>();
             toggle.objectsToTrigger = new[] { lamp };
             toggle.onlyTriggerOnce = true;
         });

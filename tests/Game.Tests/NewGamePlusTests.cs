@@ -13,8 +13,8 @@ public class NewGamePlusTests
         TestGame.Restart();
         TestLevel.Register("World01Level01SECTRTest02", () =>
         {
-            TestLevel.Box("NewGamePlusTrigger", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<NewGamePlusTrigger>();
-            TestLevel.Box("PlaneSpeed", new Vector3(3, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<ChangeNewGamePlusPlaneMoveSpeedTrigger>().moveSpeedXToChangeTo = 16;
+            TestLevel.Trigger("NewGamePlusTrigger", 2).AddComponent<NewGamePlusTrigger>();
+            TestLevel.Trigger("PlaneSpeed", 3).AddComponent<ChangeNewGamePlusPlaneMoveSpeedTrigger>().moveSpeedXToChangeTo = 16;
         });
         Assert.Equal("NEW GAME+", MainMenu.mainMenu.textPlay.text);
         EngineHost.Tap("KeyboardEnter1", 20);

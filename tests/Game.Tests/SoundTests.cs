@@ -23,7 +23,7 @@ public class SoundTests
             sting = Source("Sting", 1);
             oldSong = Source("OldSong", 1, true);
             newSong = Source("NewSong", 0);
-            var t = TestLevel.Box("SoundTrigger", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<MusicAndSoundTrigger>();
+            var t = TestLevel.Trigger("SoundTrigger", 2).AddComponent<MusicAndSoundTrigger>();
             t.audioPlay = new[] { sting };
             t.dontDestroyTrigger = true;
             t.sAudioFadeOutDestroy = "OldSong"; t.audioFadeOutSpeed = 2;

@@ -8,7 +8,7 @@ public class SwapAndGravityTests
     public void ATriggerSwapsTheCharacterOnce()
     {
         TestGame.StartTitle();
-        TestLevel.Load(extra: () => TestLevel.Box("Swap", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true)
+        TestLevel.Load(extra: () => TestLevel.Trigger("Swap", 2)
             .AddComponent<ChangeCharacterTrigger>().onlyTriggerOnce = true);
         var swap = TestLevel.Player.GetComponent<CharacterSwapController>();
         Assert.False(swap.isChar02);
@@ -29,7 +29,7 @@ public class SwapAndGravityTests
         TestLevel.Load(extra: () =>
         {
             TestLevel.Ground(new Vector3(0, 5f, 0), new Vector3(40, 2, 2));
-            TestLevel.Box("Flip", new Vector3(2, 0.5f, 0), new Vector3(0.5f, 2, 2), null, true).AddComponent<GravityFlipTrigger>().onlyTriggerOnce = true;
+            TestLevel.Trigger("Flip", 2).AddComponent<GravityFlipTrigger>().onlyTriggerOnce = true;
         });
         var movement = TestLevel.Player.GetComponent<PlayerMovement>();
         EngineHost.Press("KeyboardRight1");

@@ -35,6 +35,9 @@ static class TestLevel
         return go;
     }
 
+    /// <summary>A trigger box across the player's path at x, crossed by walking right from the start.</summary>
+    public static GameObject Trigger(string name, float x, string tag = null) => Box(name, new Vector3(x, 0.5f, 0), new Vector3(0.5f, 2, 2), tag, true);
+
     public static GameObject Ground(Vector3 position, Vector3 size)
     {
         var ground = Box("Ground", position, size, "Ground", false, GroundLayer);
