@@ -419,7 +419,7 @@ void FixedUpdate ()
 						
 						CheckAnimForRunSound();
 						
-						if(GetComponent<Renderer>().material == thePlayerParticles.materialToSpawnFootprintOn01)
+						if(GetComponent<Renderer>().sharedMaterial == thePlayerParticles.materialToSpawnFootprintOn01)
 						{
 							CallSpawnFootprint();
 						}
@@ -455,15 +455,15 @@ public void CallSpawnFootprint()
 }
 
 /// <summary>
-/// Plays the run sound on alternate steps that land on the named run frames; the material name
-/// carries the " (Instance)" suffix once the renderer's material has been assigned.
+/// Plays the run sound on alternate steps that land on the named run frames; the shared material
+/// name is the frame asset's own name.
 /// </summary>
 public void CheckAnimForRunSound()
 {
-	if(GetComponent<Renderer>().material.name == "mainCharRun05 (Instance)" || 
-	GetComponent<Renderer>().material.name == "mainCharRun10 (Instance)" ||
-	GetComponent<Renderer>().material.name == "Run05 (Instance)" ||
-	GetComponent<Renderer>().material.name == "Run10 (Instance)")
+	if(GetComponent<Renderer>().sharedMaterial.name == "mainCharRun05" || 
+	GetComponent<Renderer>().sharedMaterial.name == "mainCharRun10" ||
+	GetComponent<Renderer>().sharedMaterial.name == "Run05" ||
+	GetComponent<Renderer>().sharedMaterial.name == "Run10")
 	{
 		if(!playedRunSound)
 		{

@@ -673,10 +673,10 @@ public class PlayerParticles: MonoBehaviour
 			{
 			if(!theCharSwapController.isChar02)
 			{
-				if(theCharacterSprite.GetComponent<Renderer>().material == materialToSpawnFootprintOn01)
+				if(theCharacterSprite.GetComponent<Renderer>().sharedMaterial == materialToSpawnFootprintOn01)
 				{
 				}
-				else if(theCharacterSprite.GetComponent<Renderer>().material == materialToSpawnFootprintOn02)
+				else if(theCharacterSprite.GetComponent<Renderer>().sharedMaterial == materialToSpawnFootprintOn02)
 				{
 					
 				}
