@@ -6,6 +6,7 @@ public class ApplyScreenshotAsTexture : MonoBehaviour
 
     public GameObject cameraToTakeTextureFrom;
     public Texture snapshot;
+    private Texture2D lastCapture;
 
     // Use this for initialization
     void Start()
@@ -35,6 +36,11 @@ public class ApplyScreenshotAsTexture : MonoBehaviour
         texture.ReadPixels(new Rect(0, 0, width, height), 0, 0);
         texture.Apply();
 
+        if (lastCapture != null)
+        {
+            Destroy(lastCapture);
+        }
+        lastCapture = texture;
         snapshot = texture;
     }
 }
