@@ -18,7 +18,7 @@ float lowPassCutoffFrequencyTarget = 2750;
 float highPassCutoffFrequencyStart = 10;
 float highPassCutoffFrequencyTarget = 1100;
 float reverbDryLevelTarget = -1353;
-float reverbRoomStart = 10000;
+float reverbRoomStart = -10000;
 float reverbRoomTarget = -507;
 
 public float lockEffectsDelayBase;
