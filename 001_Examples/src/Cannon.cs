@@ -43,7 +43,7 @@ public class Cannon : MonoBehaviour {
 			GameObject theBullet = Instantiate(objectToShootOut, new Vector3(transform.position.x-4, transform.position.y, transform.position.z), Quaternion.identity) as GameObject;
 			
 			//Since we're shooting to the left, we want to change the direction of the moving item accordingly.
-			theBullet.GetComponent<DeathTriggerMove>().moveSpeed.x = objectMoveSpeed;
+			theBullet.GetComponent<DeathTriggerMove>().moveSpeed.x = -objectMoveSpeed;
 			
 			//This should not bounce.
 			theBullet.GetComponent<DeathTriggerMove>().bounces = false;
