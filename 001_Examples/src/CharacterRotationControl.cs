@@ -24,9 +24,8 @@ public class CharacterRotationControl : MonoBehaviour
         }
         else
         {
-            // Inside the band this rotates by the full target vector every physics step, not to
-            // it.
-            transform.Rotate(targetRotation);
+            // Inside the band this sets the rotation to the target vector every physics step.
+            transform.eulerAngles = targetRotation;
         }
     }
 }
