@@ -70,7 +70,10 @@ public class Checkpoint : MonoBehaviour
 		{
 			if (noWrapZoneToSpawn != null)
 			{
-				return;
+				// Reinstantiate the No Wrap Zone at its remembered position and size
+				GameObject noWrapZone = Instantiate(noWrapZoneToSpawn, noWrapZonePos, Quaternion.identity) as GameObject;
+				noWrapZone.transform.localScale = noWrapZoneScale;
+				noWrapZoneToTrack = noWrapZone;
 			}
 
 			// Make sure the first Collectible isn't in the same position before spawning a new one
