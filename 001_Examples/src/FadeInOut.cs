@@ -420,6 +420,36 @@ public class FadeInOut : MonoBehaviour {
 						theGroundVisuals.GetComponent <Renderer>().material.color = color;
 						theGroundVisuals.GetComponent <Renderer>().material.shader = diffuse;
 					}
+
+					if ( GetComponent <GroundEdgeControl>().top )
+					{
+						GetComponent <GroundEdgeControl>().topCap.GetComponent <FadeInOut>().startFade = true;
+					}
+
+					if ( GetComponent <GroundEdgeControl>().right )
+					{
+						GetComponent <GroundEdgeControl>().rightCap.GetComponent <FadeInOut>().startFade = true;
+					}
+
+					if ( GetComponent <GroundEdgeControl>().left )
+					{
+						GetComponent <GroundEdgeControl>().leftCap.GetComponent <FadeInOut>().startFade = true;
+					}
+
+					if ( GetComponent <GroundEdgeControl>().bottom )
+					{
+						GetComponent <GroundEdgeControl>().bottomCap.GetComponent <FadeInOut>().startFade = true;
+					}
+
+					if ( GetComponent <GroundEdgeControl>().right && GetComponent <GroundEdgeControl>().top )
+					{
+						GetComponent <GroundEdgeControl>().topCapEndRight.GetComponent <FadeInOut>().startFade = true;
+					}
+
+					if ( GetComponent <GroundEdgeControl>().left && GetComponent <GroundEdgeControl>().top )
+					{
+						GetComponent <GroundEdgeControl>().topCapEndLeft.GetComponent <FadeInOut>().startFade = true;
+					}
 				}
 				else if ( deathTrigger ) {
 					// This child is looked up again on every fixed step while fading in.
