@@ -67,14 +67,15 @@ public class FadeInOutGUI : MonoBehaviour {
 					gameObject.GetComponent<SunShafts>().sunShaftIntensity += sunShaftsSpeed * Time.fixedDeltaTime;
 				}
 			} else{
-				// During the fade itself the shafts grow whether or not crankUpSunShafts is set,
-				// so a SunShafts component is needed whenever fadeIn and startFade are on.
+				// During the fade itself the shafts also grow only when crankUpSunShafts is set.
 				if(opacity < 1){
 					// Stops adding once opacity reaches 1, but the last step can overshoot a
 					// little, for example 0.98 plus 0.05 gives 1.03.
 					opacity += fadeSpeed * Time.fixedDeltaTime;
-					gameObject.GetComponent<SunShafts>().sunShaftBlurRadius += sunShaftsSpeed * Time.fixedDeltaTime;
-					gameObject.GetComponent<SunShafts>().sunShaftIntensity += sunShaftsSpeed * Time.fixedDeltaTime;
+					if(crankUpSunShafts){
+						gameObject.GetComponent<SunShafts>().sunShaftBlurRadius += sunShaftsSpeed * Time.fixedDeltaTime;
+						gameObject.GetComponent<SunShafts>().sunShaftIntensity += sunShaftsSpeed * Time.fixedDeltaTime;
+					}
 				}
 			}
 			}
