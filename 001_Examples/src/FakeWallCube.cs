@@ -23,8 +23,8 @@ public class FakeWallCube : MonoBehaviour
         theCamera = GameObject.Find("SPCamera1");
 
         // Counter-rotating by the camera's z angle keeps the wall upright on screen.
-        transform.eulerAngles = new Vector3(transform.rotation.x, 
-                    transform.rotation.y, 
+        transform.eulerAngles = new Vector3(transform.eulerAngles.x, 
+                    transform.eulerAngles.y, 
                     -theCamera.transform.eulerAngles.z);
 
         if(singlePlayerWall == false)
