@@ -275,9 +275,9 @@ public class GameControl : MonoBehaviour
                     theMainMenuControls.chapter10Locked = chapter10IsLocked;			
                 }
 
-                // An empty saved level counts as no save; DeleteSave writes defaults and calls
+                // An empty stored level counts as no save; DeleteSave writes defaults and calls
                 // Load again, which then reads the "IntroBlackScreen" default.
-                if (savedLevel == string.Empty) {
+                if (PlayerPrefs.GetString ("Level") == string.Empty) {
                     DeleteSave ();
                 }
             }
@@ -301,8 +301,8 @@ public class GameControl : MonoBehaviour
 			if (theMainMenuControls != null) {
 				theMainMenuControls.newGamePlusLocked = true;
 			}
-            // This Load call re-enters DeleteSave only while savedLevel stays empty, and the write
-            // above keeps it from staying empty.
+            // This Load call re-enters DeleteSave only while the stored level is empty, and the
+            // write above keeps it from staying empty.
             Load ();
         }
     }
