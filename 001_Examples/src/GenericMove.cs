@@ -83,6 +83,15 @@ public class GenericMove : MonoBehaviour
 					stopMoving = true;
 				}
 			}
+			else if (moveSpeed.y < 0)
+			{
+				if (transform.position.y < yToStopAt)
+				{
+					transform.position = new Vector3(transform.position.x, yToStopAt, transform.position.z);
+
+					stopMoving = true;
+				}
+			}
 
 			if (transform.position.z < zToStopAt)
 			{
