@@ -359,7 +359,10 @@ public class GrassGenerator : MonoBehaviour {
 		PickWhichGrassPieceToUse();
 		
 		// difference between the below is the width of the different pieces
-		if(Mathf.Abs(theGrassPieceToUse.transform.localScale.x) == 1.5f) {
+		if(Mathf.Abs(theGrassPieceToUse.transform.localScale.x) == 1) {
+			nextRightPos = nextRightPos + 25f;
+		}
+		else if(Mathf.Abs(theGrassPieceToUse.transform.localScale.x) == 1.5f) {
 			nextRightPos = nextRightPos + 27.5f;
 		}
 		else if(Mathf.Abs(theGrassPieceToUse.transform.localScale.x) == 2f) {
