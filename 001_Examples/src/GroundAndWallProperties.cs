@@ -18,9 +18,9 @@ public class GroundAndWallProperties : MonoBehaviour
     {
         if(thePlayer != null)
         {
-            // The collider's material is cleared every physics step whenever SPPlayer1 exists; the
-            // assigned material is never applied.
-            gameObject.GetComponent<Collider>().sharedMaterial = null;
+            // The collider's material is set to the assigned physics material every physics step
+            // whenever SPPlayer1 exists.
+            gameObject.GetComponent<Collider>().sharedMaterial = thePhysicsMaterial;
         }
     }
 
