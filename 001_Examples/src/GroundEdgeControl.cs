@@ -153,7 +153,7 @@ public class GroundEdgeControl : MonoBehaviour {
 			}
 		}
 
-		if (bottomCap.GetComponent<TextureAutoOffset>() != null && bottom) {
+		if (bottomCap != null && bottomCap.GetComponent<TextureAutoOffset>() != null && bottom) {
 
 			if(winter){
 				winterBottomCap.GetComponent<TextureAutoOffset>().theGroundTileVisuals = transform.Find("GroundVisuals").gameObject;
@@ -402,6 +402,9 @@ public class GroundEdgeControl : MonoBehaviour {
 				topCapEndRight.transform.parent = gameObject.transform;
 			}
 			if(fall){
+				if(bottom && fallTopCapReverse != null){
+					fallTopCapReverse.transform.parent = gameObject.transform;
+				}
 				if(bottom && right && fallTopCapEndRightReverse != null){
 					fallTopCapEndRightReverse.transform.parent = gameObject.transform;
 				}
@@ -446,7 +449,9 @@ public class GroundEdgeControl : MonoBehaviour {
 			topCap.gameObject.layer = 18;
 			leftCap.gameObject.layer = 18;
 			rightCap.gameObject.layer = 18;
-			bottomCap.gameObject.layer = 18;
+			if(bottomCap != null){
+				bottomCap.gameObject.layer = 18;
+			}
 			fallBottomCap.gameObject.layer = 18;
 			topCapEndLeft.gameObject.layer = 18;
 			topCapEndRight.gameObject.layer = 18;
@@ -457,7 +462,9 @@ public class GroundEdgeControl : MonoBehaviour {
 			topCap.gameObject.layer = 19;
 			leftCap.gameObject.layer = 19;
 			rightCap.gameObject.layer = 19;
-			bottomCap.gameObject.layer = 19;
+			if(bottomCap != null){
+				bottomCap.gameObject.layer = 19;
+			}
 			fallBottomCap.gameObject.layer = 19;
 			topCapEndLeft.gameObject.layer = 19;
 			topCapEndRight.gameObject.layer = 19;
