@@ -167,6 +167,7 @@ public class GroundPhysics : MonoBehaviour {
 				theCamera = GameObject.Find("SPSplitCamera1");
 				theSplitCam1 = GameObject.Find("SPSplitCamera1");
 				theSplitCam2 = GameObject.Find("SPSplitCamera2");
+				theCamFollow = theCamera.GetComponent<SPCameraFollowObject>();
 				theCamFollow1 = theSplitCam1.GetComponent<SPCameraFollowObject>();
 				theCamFollow2 = theSplitCam2.GetComponent<SPCameraFollowObject>();
 			}
@@ -778,6 +779,7 @@ public class GroundPhysics : MonoBehaviour {
 					}
 					else {
 						inWayOfScreenWrapB1ToT2 = false;
+						thePlayerPhysics.solidInWayB1ToT2 = null;
 					}
 				}
 			}
