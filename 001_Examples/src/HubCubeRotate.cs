@@ -103,7 +103,7 @@ public class HubCubeRotate : MonoBehaviour
         howLongToRotateTimer = howLongToRotateBase;
         // With the intro already marked done, snap straight to the selected world's face. Any
         // selection outside 1 to 4 leaves the rotation as it is.
-        if(doneWithIntroRotate)
+        if(doneWithIntroRotate || theHubManager.GetComponent<HubManager>().doneWithHubIntro)
         {
             if(theHubManager.GetComponent<HubManager>().selection == 1)
             {
