@@ -529,7 +529,13 @@ public class LerpMove : MonoBehaviour {
 							gameObject.isStatic = true;
 							gameObject.name = "Ground";
 						}
-						Destroy(this);
+						if(move01move02Infinite == true){
+							timePassed = 0.0f;
+							timePassed02 = 0.0f;
+							startMoving02 = false;
+						}else{
+							Destroy(this);
+						}
 						
 					}else{
 						if(usesMovingSoundsForMove02 == true){
