@@ -40,6 +40,7 @@ public class LevelEnd : MonoBehaviour {
 	[HideInInspector]public int theLevelNum;
 
 	public bool addedToLevelNum;
+	private bool goalCounted;
 
 	public GameObject theHubManager;
 	public string endingSequence;
@@ -364,9 +365,13 @@ public class LevelEnd : MonoBehaviour {
 				if ( multipleGoals )
 				{
 					GetComponent <Renderer>().material = spTriggeredMaterial;
-					// This runs on every physics step while the player stays inside, so
-					// goalsTriggered keeps increasing rather than counting once.
-					theLevelManager.GetComponent<LevelManager>().goalsTriggered++;
+					// This runs on every physics step while the player stays inside, but
+					// goalsTriggered is only increased the first time.
+					if ( !goalCounted )
+					{
+						goalCounted = true;
+						theLevelManager.GetComponent<LevelManager>().goalsTriggered++;
+					}
 				} else {
 
 					if ( theHubManager != null)
