@@ -122,7 +122,8 @@ public class LevelPicker : MonoBehaviour {
          {
             levelB = SceneManager.GetActiveScene().name;
          }
-         // Uses the camera reference from before the load; it is re-found only after this.
+         // Re-finds the camera of the newly loaded scene before placing the noise in front of it.
+         theCamera = GameObject.Find("SPCamera1");
          whiteNoiseInstance.transform.position = new Vector3(theCamera.transform.position.x, theCamera.transform.position.y, theCamera.transform.position.z + 10.0f);
       }
       theCamera = GameObject.Find("SPCamera1");
