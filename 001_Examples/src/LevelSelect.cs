@@ -102,7 +102,10 @@ public class LevelSelect : MonoBehaviour {
 	private void Update() {
 		if(this.gameObject.activeSelf == true)
 		{
-			LevelSelectInput();
+			if (!isLoading)
+			{
+				LevelSelectInput();
+			}
 			SetBGColors();
 			SelectionManager();
 
