@@ -254,10 +254,9 @@ public class MainMenuControls : MonoBehaviour
 			}
 			else
 			{
-				// Arrow keys and A/D go through the same latch. If either pair is released, the
-				// latch reopens for the next call.
-				SelectionMovementKeyboard(Input.GetAxis("KeyboardLeft1"), Input.GetAxis("KeyboardRight1"));
-				SelectionMovementKeyboard(Input.GetAxis("KeyboardA1"), Input.GetAxis("KeyboardD1"));
+				// Arrow keys and A/D are combined into one latch, which reopens only when both
+				// pairs are released.
+				SelectionMovementKeyboard(Mathf.Max(Input.GetAxis("KeyboardLeft1"), Input.GetAxis("KeyboardA1")), Mathf.Max(Input.GetAxis("KeyboardRight1"), Input.GetAxis("KeyboardD1")));
 			}
 		}
 
@@ -275,7 +274,7 @@ public class MainMenuControls : MonoBehaviour
 			if (delayBeforeControl <= 0.0f)
 			{
 				// Each button confirms on its own. Whichever goes through first sets delayStart,
-				// so the later calls only overwrite selectionChosen with the same value.
+				// so the later calls leave selectionChosen as it is.
 				SelectionConfirmation(Input.GetAxis("AButton1"));
 				SelectionConfirmation(Input.GetAxis("KeyboardSpace1"));
 				SelectionConfirmation(Input.GetAxis("KeyboardEnter1"));
@@ -710,9 +709,9 @@ public class MainMenuControls : MonoBehaviour
 	{
 		if (confirmationButtonAmount > 0.0f)
 		{
-			selectionChosen = selection;
 			if (delayStart == false)
 			{
+				selectionChosen = selection;
 				if (fadeToWhite == true)
 				{
 					fadeOutMusicStarted = true;
