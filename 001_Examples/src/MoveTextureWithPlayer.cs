@@ -66,9 +66,9 @@ public class MoveTextureWithPlayer : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-      // The component turns itself off while this zoom-out mode is on. This lookup assumes a
-      // Watermark object exists.
-      if (GameObject.Find("Watermark").GetComponent<NewGamePlusControl>().trailer02ZoomOutMode)
+      // The component turns itself off while this zoom-out mode is on. This lookup is skipped
+      // when no Watermark object exists.
+      if (GameObject.Find("Watermark") != null && GameObject.Find("Watermark").GetComponent<NewGamePlusControl>().trailer02ZoomOutMode)
       {
          enabled = false;
       }
@@ -87,6 +87,7 @@ public class MoveTextureWithPlayer : MonoBehaviour {
          // thePlayer, which is set only if SPPlayer1 was found.
          if (theWatermark.GetComponent<NewGamePlusControl>().isNewGamePlus
             && !theWatermark.GetComponent<NewGamePlusControl>().disableNewGamePlus
+            && thePlayer != null
             && thePlayer.GetComponent<SinglePlayerWrap>().SPSplitScreen)
          {
             theSplitCam01 = GameObject.Find("SPSplitCamera1");
