@@ -12,6 +12,7 @@ public class MoveTrigger : MonoBehaviour
 	public GameObject[] objectsToTrigger;
 	public string sObjectToTrigger;
 	public float delay;
+	private float initialDelay;
 	public bool startDelayTimer;
 	public bool delayDone;
 	public bool triggerDone;
@@ -23,7 +24,7 @@ public class MoveTrigger : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-
+		initialDelay = delay;
 	}
 
 	// Update is called once per frame
@@ -145,10 +146,11 @@ public class MoveTrigger : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The timer does not restore delay, so after a respawn the trigger fires with no wait.
+	/// Restores the configured delay so the trigger waits again after a respawn.
 	/// </summary>
 	public void ResetOnRespawn()
 	{
+		delay = initialDelay;
 		startDelayTimer = false;
 		delayDone = false;
 		triggerDone = false;
