@@ -111,7 +111,7 @@ public class MusicAndSoundTrigger : MonoBehaviour {
 								playedAudio = true;
 							}
 						}else{
-							if(instantFadeIn == true){
+							if(instantFadeIn == true && audioFadeIn.isPlaying == false){
 								audioFadeIn.Play();
 							}
 						}
