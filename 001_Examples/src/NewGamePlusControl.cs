@@ -418,7 +418,7 @@ public class NewGamePlusControl : MonoBehaviour {
 
                         newSPCamCopySplit2.GetComponent<Camera>().farClipPlane = theSplitCam02.GetComponent<Camera>().farClipPlane;
 
-                        newSPCamCopySplit2.GetComponent<Camera>().farClipPlane = theSplitCam01.GetComponent<Camera>().farClipPlane;
+                        newSPCamCopySplit2.GetComponent<Camera>().depth = theSplitCam02.GetComponent<Camera>().depth;
                     }
                 }
             }
