@@ -473,6 +473,14 @@ public class OnOffFlicker : MonoBehaviour
 
                     }
 
+                    else if (isMenuText)
+
+                    {
+
+                        gameObject.GetComponent<Text>().enabled = isNewGamePlusText == false || GameControl.control.beatGame == 1;
+
+                    }
+
                     else
 
                     {
@@ -534,6 +542,14 @@ public class OnOffFlicker : MonoBehaviour
 
                         }
 
+                        else if (isMenuText)
+
+                        {
+
+                            gameObject.GetComponent<Text>().enabled = isNewGamePlusText == false || GameControl.control.beatGame == 1;
+
+                        }
+
                         else
 
                         {
@@ -585,6 +601,14 @@ public class OnOffFlicker : MonoBehaviour
                         {
 
                             gameObject.GetComponent<Camera>().enabled = false;
+
+                        }
+
+                        else if (isMenuText)
+
+                        {
+
+                            gameObject.GetComponent<Text>().enabled = false;
 
                         }
 
@@ -641,6 +665,14 @@ public class OnOffFlicker : MonoBehaviour
                     {
 
                         gameObject.GetComponent<Camera>().enabled = false;
+
+                    }
+
+                    else if (isMenuText)
+
+                    {
+
+                        gameObject.GetComponent<Text>().enabled = false;
 
                     }
 
