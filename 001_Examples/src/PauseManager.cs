@@ -191,6 +191,11 @@ public class PauseManager : MonoBehaviour {
 			theSaveAndLoadManager = GameObject.Find("SaveAndLoadManager");
 		}
 		
+		if (theWatermark == null && GameObject.Find("Watermark") != null)
+		{
+			theWatermark = GameObject.Find("Watermark");
+		}
+		
 		// Pausing is blocked on the main menu scenes so the menu cannot be paused.
 		if (disableOnMainMenu)
 		{
@@ -431,6 +436,7 @@ public class PauseManager : MonoBehaviour {
 						// when no direction is held.
 						if (movedSelected == false && doingAnim == false)
 						{
+							movedSelected = true;
 							if (selected < 3)
 							{
 								selected += 1;
@@ -447,6 +453,7 @@ public class PauseManager : MonoBehaviour {
 					{
 						if (movedSelected == false && doingAnim == false)
 						{
+							movedSelected = true;
 							if (selected > 0)
 							{
 								selected -= 1;
@@ -471,6 +478,7 @@ public class PauseManager : MonoBehaviour {
 					{
 						if (movedSelected == false && doingAnim == false)
 						{
+							movedSelected = true;
 							if (selected < 3)
 							{
 								selected += 1;
@@ -487,6 +495,7 @@ public class PauseManager : MonoBehaviour {
 					{
 						if (movedSelected == false && doingAnim == false)
 						{
+							movedSelected = true;
 							if (selected > 0)
 							{
 								selected -= 1;
@@ -988,6 +997,8 @@ public class PauseManager : MonoBehaviour {
 		menuOpenMenuDone = false;
 		
 		selected = 0;
+		
+		hasItSavedDuringThisAnim = false;
 		
 		doingOpenPauseMenuAnim = true;
 		
