@@ -39,6 +39,8 @@ public class PlayerControls : MonoBehaviour {
 		theSPCamFollowObject = theCamera.GetComponent<SPCameraFollowObject>();
 		if(theOSTracker == null && GameObject.Find("OSTracker")!=null) {
 			theOSTracker = GameObject.Find("OSTracker");
+		}
+		if(theOSTracker != null) {
 			theOSTrackerScript = theOSTracker.GetComponent<OSTracker>();
 		}
 		
@@ -81,9 +83,8 @@ public class PlayerControls : MonoBehaviour {
 				if(theSinglePlayerWrap.hasAbility) {
 					if(thePlayerMovement.controllingWithKeyboard==true) {
 						if(theOSTracker != null) {
-							// theOSTrackerScript is only assigned in Start when the tracker is
-							// found by name there; a tracker set in the Inspector leaves it null
-							// here.
+							// theOSTrackerScript is assigned in Start from the tracker, whether it
+							// was found by name or set in the Inspector.
 							if(theOSTrackerScript.runningWindows) {
 								float checkMouseButton;
 								if(Input.GetMouseButton(0) || Input.GetMouseButton(1)) {
