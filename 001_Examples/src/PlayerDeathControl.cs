@@ -407,7 +407,7 @@ public class PlayerDeathControl:MonoBehaviour {
 				// matches the restored one. This includes gravity, which is re-read from the
 				// player unless the checkpoint forces a direction.
 				if(currentCheckpoint != null) {
-					TriggerCheckpoint(currentCheckpoint);
+					TriggerCheckpoint(gameObject);
 				}
 				
 				// Resetting the timer here prepares it for the next death; clearing the start flag
@@ -877,22 +877,34 @@ public class PlayerDeathControl:MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Waits 0.1 s, then copies the whole screen into a new texture and shows it on a prefab. The
+	/// Waits 0.1 s and then for the end of a frame, then copies the whole screen into a new texture
+	/// and shows it on a prefab. The
 	/// prefab is placed at z -101 in front of SPCamera1 and parented to it, so it moves with the
 	/// camera. SPCamera1 must exist.
 	/// </summary>
 	public IEnumerator TakeSnapshot() {
 		yield return new WaitForSeconds(0.1f);
+		yield return new WaitForEndOfFrame();
+		if(lastSnapshotTexture != null) {
+			Destroy(lastSnapshotTexture);
+		}
 		Texture2D texture = new Texture2D(UnityEngine.Screen.width, UnityEngine.Screen.height, TextureFormat.RGB24, true);
 		texture.ReadPixels(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), 0, 0);
 		texture.Apply ();
 		Texture2D snapshot = texture;
+		lastSnapshotTexture = snapshot;
 		GameObject theCamera = GameObject.Find("SPCamera1");
 		GameObject instanceOfPrefab = Instantiate(deathScreenshotFade, new Vector3(theCamera.transform.position.x, theCamera.transform.position.y, -101), Quaternion.Euler(90, 180, 0)) as GameObject;
 		instanceOfPrefab.transform.parent = theCamera.transform;
 		instanceOfPrefab.GetComponent <Renderer>().material.mainTexture = snapshot;
 		instanceOfPrefab.GetComponent <Renderer>().material.shader = screenshotShader;
 		instanceScreenshot = instanceOfPrefab;
+	}
+	
+	private void OnDestroy() {
+		if(lastSnapshotTexture != null) {
+			Destroy(lastSnapshotTexture);
+		}
 	}
 	
 	/// <summary>
@@ -1214,6 +1226,7 @@ public class PlayerDeathControl:MonoBehaviour {
 	public GameObject deathScreenshotFade;
 	public Shader screenshotShader;
 	public GameObject instanceScreenshot;
+	private Texture2D lastSnapshotTexture;
 	
 	public float deathRumbleIntensity01;
 	public float deathRumbleIntensity02;
