@@ -194,10 +194,8 @@ public class GameControl : MonoBehaviour
                 DetermineWhichChaptersAreUnlocked ();
                 //set the save of the LEVEL, FOR ALL LEVELS
                 PlayerPrefs.SetString ("Level", SceneManager.GetActiveScene ().name);
-                // Each comparison is joined with ||, so for any scene at least two of them are
-                // true and CurrentChapter is always written; the Watermark lookup is never
-                // reached.
-                if (SceneManager.GetActiveScene ().name != "MainMenuZoomOut02" || SceneManager.GetActiveScene ().name != "MainMenuScroll01" || SceneManager.GetActiveScene().name != GameObject.Find("Watermark").GetComponent<Watermark>().theMainMenuName) {
+                // CurrentChapter is written only outside the main menu scenes.
+                if (SceneManager.GetActiveScene ().name != "MainMenuZoomOut02" && SceneManager.GetActiveScene ().name != "MainMenuScroll01" && SceneManager.GetActiveScene().name != GameObject.Find("Watermark").GetComponent<Watermark>().theMainMenuName) {
                     PlayerPrefs.SetInt ("CurrentChapter", currentChapter);
                 }
                 PlayerPrefs.SetInt ("BeatGame", beatGame);

@@ -12,7 +12,7 @@ public class PlayerValuesToSave : MonoBehaviour {
 		{
 			theGameControl = GameObject.Find("GameControl"); //Looks for the Game Control once, then only refers to it.  Makes it a bit better for load times.
 			//Make sure we aren't in the main menu at the time when we save.
-			if(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "MainMenuZoomOut02" || UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "MainMenuScroll01" || UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != GameObject.Find("Watermark").GetComponent<Watermark>().theMainMenuName)
+			if(UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "MainMenuZoomOut02" && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != "MainMenuScroll01" && UnityEngine.SceneManagement.SceneManager.GetActiveScene().name != GameObject.Find("Watermark").GetComponent<Watermark>().theMainMenuName)
 			{
 				//Save our player data based on game mode.
 				//If we are on our chapter 10 and the New Game Plus is ready to open, only save at levels 1-10 after.
