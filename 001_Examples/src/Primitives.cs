@@ -100,8 +100,8 @@ public class Primitives : MonoBehaviour {
         mesh.triangles = tris;
 
         mesh.RecalculateBounds();
-        // Bounds are recalculated before Optimize; normals are never computed, so lit shaders get
-        // no valid normals.
+        mesh.RecalculateNormals();
+        // Bounds and normals are recalculated before Optimize, so lit shaders get valid normals.
         mesh.Optimize();
 
         //Apply the mesh to our component

@@ -171,6 +171,17 @@ namespace UnityEngine
             foreach (var v in verts) b.Encapsulate(v);
             bounds = b;
         }
+        public void RecalculateNormals()
+        {
+            var n = new Vector3[verts.Length];
+            for (int i = 0; i + 2 < triangles.Length; i += 3)
+            {
+                Vector3 face = Vector3.Cross(verts[triangles[i + 1]] - verts[triangles[i]], verts[triangles[i + 2]] - verts[triangles[i]]);
+                n[triangles[i]] += face; n[triangles[i + 1]] += face; n[triangles[i + 2]] += face;
+            }
+            for (int i = 0; i < n.Length; i++) n[i] = n[i].normalized;
+            normals = n;
+        }
         public void Optimize() { }
         public void Clear() { verts = new Vector3[0]; uv = new Vector2[0]; triangles = new int[0]; }
     }
