@@ -79,12 +79,12 @@ public class PropGenerator : MonoBehaviour {
 			if(!locationIsBaseOfProp){
 				// Position is random inside this object's scale box, expressed in the group's
 				// local space.
-				theSelectedProp.transform.localPosition = new Vector3(Random.Range(-transform.localScale.x/2, transform.localScale.x/2), Random.Range(-transform.localScale.y/2, transform.localScale.y/2), Random.Range(-transform.localScale.z/2, transform.localScale.z/2));
+				theSelectedProp.transform.localPosition = theSelectedProp.transform.parent.InverseTransformPoint(transform.position) + new Vector3(Random.Range(-transform.localScale.x/2, transform.localScale.x/2), Random.Range(-transform.localScale.y/2, transform.localScale.y/2), Random.Range(-transform.localScale.z/2, transform.localScale.z/2));
 			}
 			else{
 				// Raises the prop by half its Z scale times 10 so its base sits at the sampled
 				// point.
-				theSelectedProp.transform.localPosition = new Vector3(Random.Range(-transform.localScale.x/2, transform.localScale.x/2), Random.Range(-transform.localScale.y/2, transform.localScale.y/2) + (theSelectedProp.transform.localScale.z/2*10), Random.Range(-transform.localScale.z/2, transform.localScale.z/2));
+				theSelectedProp.transform.localPosition = theSelectedProp.transform.parent.InverseTransformPoint(transform.position) + new Vector3(Random.Range(-transform.localScale.x/2, transform.localScale.x/2), Random.Range(-transform.localScale.y/2, transform.localScale.y/2) + (theSelectedProp.transform.localScale.z/2*10), Random.Range(-transform.localScale.z/2, transform.localScale.z/2));
 			}
 		}
 	}
