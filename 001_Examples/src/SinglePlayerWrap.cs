@@ -1352,9 +1352,9 @@ public class SinglePlayerWrap : MonoBehaviour
                     }
 
                     //Background and Foreground wrap
-                    else if (backgroundForegroundWrap == true)
+                    else if (backgroundForegroundWrap == true && noRToLWrap == false)
                     {
-                        // inForeground is toggled here, before the noRToLWrap check. FixedUpdate's
+                        // inForeground is toggled here, only when this direction is allowed. FixedUpdate's
                         // light fade and ChangeLightCopyDistances both read this flag.
                         if (inForeground == true)
                         {
@@ -1453,7 +1453,7 @@ public class SinglePlayerWrap : MonoBehaviour
                     }
 
                     //Background and Foreground wrap
-                    else if (backgroundForegroundWrap == true)
+                    else if (backgroundForegroundWrap == true && noLToRWrap == false)
                     {
                         if (inForeground == true)
                         {
@@ -1539,7 +1539,7 @@ public class SinglePlayerWrap : MonoBehaviour
                     }
 
                     //Background and Foreground wrap
-                    else if (backgroundForegroundWrap == true)
+                    else if (backgroundForegroundWrap == true && noTToBWrap == false)
                     {
                         if (inForeground == true)
                         {
@@ -1621,7 +1621,7 @@ public class SinglePlayerWrap : MonoBehaviour
                     }
 
                     //Background and Foreground wrap
-                    else if (backgroundForegroundWrap == true)
+                    else if (backgroundForegroundWrap == true && noBToTWrap == false)
                     {
                         if (inForeground == true)
                         {
