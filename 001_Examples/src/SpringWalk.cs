@@ -46,15 +46,15 @@ public class SpringWalk : MonoBehaviour {
 		// first off check if an object are going to hit in front of this
 		if(moveAmount.x > 0f) {
 			// The 0.1 radius probe 2 units ahead also detects this object's own or nearby
-			// colliders if they reach that point. When xMove is 0, checkInFront is never assigned,
-			// and reading Length then throws on the first frame.
+			// colliders if they reach that point. When xMove is 0, checkInFront may stay unassigned,
+			// which the check below treats as nothing ahead.
 			checkInFront = Physics.OverlapSphere(transform.position + new Vector3(2, 0, 0), 0.1f);
 		}
 		else if(moveAmount.x < 0f) {
 			checkInFront = Physics.OverlapSphere(transform.position - new Vector3(2, 0, 0), 0.1f);
 		}
 		
-		if(checkInFront.Length == 0) {
+		if(checkInFront == null || checkInFront.Length == 0) {
 			/// keep going
 		}
 		else {
