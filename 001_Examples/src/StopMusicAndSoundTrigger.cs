@@ -28,19 +28,17 @@ public class StopMusicAndSoundTrigger : MonoBehaviour
     {
         if ((!doneFadingOut)&&(startFadeOut))
         {
+            bool allFaded = true;
             for (int i = 0; i < sMusicAndSoundToFadeOut.Length; i++)
             {
                 if (GameObject.Find(sMusicAndSoundToFadeOut[i]).GetComponent<AudioSource>().volume > 0)
                 {
                     GameObject.Find(sMusicAndSoundToFadeOut[i]).GetComponent<AudioSource>().volume -= fadeOutSpeed * Time.fixedDeltaTime;
-                }
-                else
-                {
-                    // Fading ends as soon as any one source reaches zero, so other sources can be
-                    // left partly audible.
-                    doneFadingOut = true;
+                    allFaded = false;
                 }
             }
+            // Fading ends once every source has reached zero.
+            doneFadingOut = allFaded;
         }
     }
 
