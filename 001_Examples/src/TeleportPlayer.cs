@@ -180,9 +180,9 @@ public class TeleportPlayer : MonoBehaviour {
 			}
 
 			if (forceNormalGrav) {
-				// Gravity y is negated only while it is below zero; the player's inverted flag is
+				// Gravity y is negated only while it is above zero; the player's inverted flag is
 				// cleared either way.
-				if (Physics.gravity.y < 0) {
+				if (Physics.gravity.y > 0) {
 					Physics.gravity = new Vector3 (0, Physics.gravity.y * -1, 0);
 				}
 
