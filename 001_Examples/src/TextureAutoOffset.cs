@@ -46,7 +46,7 @@ public class TextureAutoOffset : MonoBehaviour {
             {
                 // The offset is read from the parent of theGroundTileVisuals, so that parent must
                 // carry a TextureAutoOffset or this throws every frame.
-                if (GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x != theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().yOffsetForWallCaps)
+                if (GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x != theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().yOffsetForWallCaps || theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().offsetTexture)
                 {
                     GetComponent<Renderer>().material.SetTextureOffset("_MainTex", new Vector2(theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().yOffsetForWallCaps,yOffset));
                     // Mirrors the cap horizontally; because the flag is cleared right after, the
@@ -59,14 +59,14 @@ public class TextureAutoOffset : MonoBehaviour {
             {
                 // Right caps sit half a texture width further along, so 0.5 is added to the shared
                 // wall-cap offset.
-                if (GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x != theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().yOffsetForWallCaps + 0.5f)
+                if (GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x != theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().yOffsetForWallCaps + 0.5f || theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().offsetTexture)
                 {
                     GetComponent<Renderer>().material.SetTextureOffset("_MainTex", new Vector2(theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().yOffsetForWallCaps + 0.5f, yOffset));
                     transform.localScale = new Vector3(-transform.localScale.x, transform.localScale.y, transform.localScale.z);
                     keepGettingAndSettingOffset = false;
                 }
             }
-            else if(GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x != theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().yOffsetForWallCaps)
+            else if(GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x != theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().yOffsetForWallCaps || theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().offsetTexture)
             {
                 print("Did not assign a wall cap as left or right, but still offset the wall cap texture");
 
@@ -79,7 +79,7 @@ public class TextureAutoOffset : MonoBehaviour {
 
         if(topKeepGettingAndSettingOffset)
         {
-            if (GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x != theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().xOffsetForTopCaps)
+            if (GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x != theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().xOffsetForTopCaps || theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().offsetTexture)
             {
 
                 GetComponent<Renderer>().material.SetTextureOffset("_MainTex", new Vector2(theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().xOffsetForTopCaps, yOffset));
@@ -92,7 +92,7 @@ public class TextureAutoOffset : MonoBehaviour {
 
         if(bottomKeepGettingAndSettingOffset)
         {
-            if (GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x != theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().xOffsetForTopCaps)
+            if (GetComponent<Renderer>().material.GetTextureOffset("_MainTex").x != theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().xOffsetForTopCaps || theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().offsetTexture)
             {
 
                 GetComponent<Renderer>().material.SetTextureOffset("_MainTex", new Vector2(theGroundTileVisuals.transform.parent.gameObject.GetComponent<TextureAutoOffset>().xOffsetForTopCaps, yOffset));
