@@ -816,9 +816,9 @@ public class Watermark : MonoBehaviour {
 				Screen.SetResolution (1600, 900, false, 0);
 			}
 
-			// This starts a separate if chain rather than continuing the one above. A size handled
-			// there is tested again here against the 4:3 list and the width bands.
-			if (Screen.width == 6400 && Screen.height == 4800) 
+			// This continues the chain above, so a size handled there is not tested again against
+			// the 4:3 list and the width bands.
+			else if (Screen.width == 6400 && Screen.height == 4800) 
 			{
 				Screen.SetResolution (2560, 1440, false, 0);
 			} 
