@@ -25,6 +25,29 @@ public class DeathTests
     }
 
     [Fact]
+    public void EveryRespawnIsAtTheCheckpointsRespawnPoint()
+    {
+        TestGame.StartTitle();
+        TestLevel.Load(extra: () =>
+        {
+            var checkpoint = TestLevel.Trigger("Checkpoint", 2, "Checkpoint").AddComponent<Checkpoint>();
+            checkpoint.useChildForRespawnPos = true;
+            TestLevel.Make("RespawnPos", checkpoint.transform).transform.position = new Vector3(4, 0.5f, 0);
+            TestLevel.Box("Spikes", new Vector3(7, 0.5f, 0), new Vector3(1, 2, 2), "Death", true).AddComponent<DeathTrigger>().disableParticles = true;
+        });
+        var death = TestLevel.Player.GetComponent<PlayerDeathControl>();
+        for (int life = 0; life < 2; life++)
+        {
+            EngineHost.Press("KeyboardRight1");
+            for (int i = 0; i < 100 && !death.respawnMoveCamTimerStart; i++) EngineHost.Step();
+            EngineHost.Release("KeyboardRight1");
+            EngineHost.Step(150);
+            Assert.InRange(TestLevel.Player.transform.position.x, 3.5f, 4.5f);
+        }
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void CollectiblesTakenSinceTheCheckpointComeBackOnRespawn()
     {
         TestGame.StartTitle();

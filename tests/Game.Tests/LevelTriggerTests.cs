@@ -70,6 +70,20 @@ public class LevelTriggerTests
     }
 
     [Fact]
+    public void ATeleportThatForcesNormalGravityKeepsItPointingDown()
+    {
+        TestGame.StartTitle();
+        TestLevel.Load(extra: () =>
+        {
+            var t = TestLevel.Trigger("Teleport", 2).AddComponent<TeleportPlayer>();
+            t.xToMoveTo = -8; t.yToMoveTo = 0.5f; t.delay = -1; t.forceNormalGrav = true;
+        });
+        TestGame.Hold("KeyboardRight1", 20);
+        Assert.True(Physics.gravity.y < 0);
+        Assert.False(TestLevel.Player.GetComponent<PlayerMovement>().gravityInverted);
+    }
+
+    [Fact]
     public void TriggersCreateDestroyAndToggleTheirTargets()
     {
         TestGame.StartTitle();

@@ -45,6 +45,19 @@ public class SaveLoadTests
     }
 
     [Fact]
+    public void AGameBeatenAndLeftOnTheCreditsKeepsItsProgressOnTheNextRun()
+    {
+        TestGame.NewSave();
+        PlayerPrefs.SetString("Level", "CreditsLudoLand");
+        PlayerPrefs.SetInt("CurrentChapter", 10);
+        PlayerPrefs.SetInt("BeatGame", 1);
+        TestGame.Restart();
+        Assert.Equal(1, PlayerPrefs.GetInt("BeatGame"));
+        Assert.Equal("World01Level01SECTRTest02", PlayerPrefs.GetString("Level"));
+        Assert.False(GameControl.control.newGamePlusIsLocked);
+    }
+
+    [Fact]
     public void DeleteSaveResetsEveryKey()
     {
         TestGame.StartTitle();

@@ -32,6 +32,16 @@ public class SplitScreenTests
     }
 
     [Fact]
+    public void GroundPiecesCheckTheWrapInSplitScreenWithoutErrors()
+    {
+        TestGame.StartTitle();
+        TestLevel.LoadSplit(extra: () => TestLevel.Ground(new Vector3(2, 3, 0), new Vector3(2, 1, 2)).AddComponent<GroundPhysics>());
+        LockAndRunRightUntilAWrap();
+        Assert.Equal(1, GameControl.control.totalScreenWraps);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void ACameraTeleportOnTheRightViewMovesThatCameraOnceUntilRespawn()
     {
         TestGame.StartTitle();

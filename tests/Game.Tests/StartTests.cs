@@ -29,4 +29,17 @@ public class StartTests
         Assert.Equal(2, Object.FindObjectsOfType<SaveAndLoadManager>().Length);
         TestGame.NoErrors();
     }
+
+    [Fact]
+    public void AnUltrawideScreenGetsTheSixteenByNineSizeMadeForIt()
+    {
+        TestGame.NewSave();
+        EngineHost.Reset();
+        Screen.width = 3440;
+        Screen.height = 1440;
+        TitleScene.Start();
+        EngineHost.Step(2);
+        Assert.Equal(1920, Screen.width);
+        Assert.Equal(1080, Screen.height);
+    }
 }

@@ -86,6 +86,18 @@ public class TitleMenuTests
     }
 
     [Fact]
+    public void TheSelectionStaysOnTheConfirmedChapterWhileItLoads()
+    {
+        TestGame.NewSave();
+        SaveProgress("World01Level03SECTR", 3);
+        OpenChapterSelect();
+        EngineHost.Tap("KeyboardDown1", 5);       // chapter 2
+        EngineHost.Tap("KeyboardEnter1", 5);
+        EngineHost.Tap("KeyboardDown1", 200);
+        Assert.Equal("World01Level01SECTRTest02", TestGame.Scene);
+    }
+
+    [Fact]
     public void ALockedChapterDoesNotLoad()
     {
         TestGame.NewSave();
