@@ -3,7 +3,7 @@ using Steamworks;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 7: achievements through GameControl to Steam, and trophies through TrophySystem.</summary>
+/// <summary>Achievements through GameControl to Steam, and trophies through TrophySystem.</summary>
 public class AchievementTests
 {
     [Fact]

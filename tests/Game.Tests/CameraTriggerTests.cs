@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 11: camera triggers change the camera's distance.</summary>
+/// <summary>Camera triggers change the camera's distance.</summary>
 public class CameraTriggerTests
 {
     [Fact]

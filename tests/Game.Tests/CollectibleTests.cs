@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 13: collectibles counted in the inventory open no-wrap zones.</summary>
+/// <summary>Collectibles counted in the inventory open no-wrap zones.</summary>
 public class CollectibleTests
 {
     [Fact]

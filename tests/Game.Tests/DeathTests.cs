@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 12: hazards kill the player, who comes back at the last checkpoint.</summary>
+/// <summary>Hazards kill the player, who comes back at the last checkpoint.</summary>
 public class DeathTests
 {
     [Fact]

@@ -4,7 +4,7 @@ using GAudio.Examples;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 20: the SECTR demo scripts and the GAudio example scripts.</summary>
+/// <summary>The SECTR demo scripts and the GAudio example scripts.</summary>
 public class DemoScriptTests
 {
     static void Demo(System.Action build)

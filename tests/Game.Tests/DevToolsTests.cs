@@ -2,7 +2,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 18: the developer keys, the jump-to-spot tool and the frame-time displays.</summary>
+/// <summary>The developer keys, the jump-to-spot tool and the frame-time displays.</summary>
 public class DevToolsTests
 {
     static Watermark EnableDevTools()

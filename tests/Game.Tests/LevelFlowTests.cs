@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 6: level ends, transitions, preloading, the hub, attract mode and the game's end.</summary>
+/// <summary>Level ends, transitions, preloading, the hub, attract mode and the game's end.</summary>
 public class LevelFlowTests
 {
     static LevelEnd EndTrigger(string next, string transition = "None", bool keep = false)
@@ -129,7 +129,7 @@ public class LevelFlowTests
     }
 }
 
-/// <summary>Job 6: the hub's cube and cameras.</summary>
+/// <summary>The hub's cube and cameras.</summary>
 public class HubTests
 {
     static HubManager Hub(int selection)

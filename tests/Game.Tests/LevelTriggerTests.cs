@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 15: level triggers move, toggle, teleport, create and destroy their targets.</summary>
+/// <summary>Level triggers move, toggle, teleport, create and destroy their targets.</summary>
 public class LevelTriggerTests
 {
     [Fact]

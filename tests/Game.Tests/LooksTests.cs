@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 17: animation frames, texture scroll and tiling, fades and flicker.</summary>
+/// <summary>Animation frames, texture scroll and tiling, fades and flicker.</summary>
 public class LooksTests
 {
     static string SpriteFrame => TestLevel.Player.transform.Find("CharacterSprite").GetComponent<Renderer>().sharedMaterial.name;

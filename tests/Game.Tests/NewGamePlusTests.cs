@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 8: New Game+ once the game is beaten.</summary>
+/// <summary>New Game+ once the game is beaten.</summary>
 public class NewGamePlusTests
 {
     [Fact]

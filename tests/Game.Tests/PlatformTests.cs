@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 9 and 10: moving platforms carry the player, also across a wrap; springs bounce it.</summary>
+/// <summary>Moving platforms carry the player, also across a wrap; springs bounce it.</summary>
 public class PlatformTests
 {
     static GameObject platform;

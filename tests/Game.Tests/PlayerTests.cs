@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 9, 10 and 11: running and jumping, the screen lock and wrap, the camera.</summary>
+/// <summary>Running and jumping, the screen lock and wrap, the camera.</summary>
 public class PlayerTests
 {
     static Vector3 PlayerAt => TestLevel.Player.transform.position;
@@ -80,7 +80,7 @@ public class PlayerTests
     }
 }
 
-/// <summary>Job 5: the pause menu.</summary>
+/// <summary>The pause menu.</summary>
 public class PauseTests
 {
     [Fact]

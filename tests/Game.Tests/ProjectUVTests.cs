@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 using UV = ProjectUV.ProjectUV;
 
-/// <summary>Job 19: projecting a mesh's UVs from a camera, and putting the old ones back.</summary>
+/// <summary>Projecting a mesh's UVs from a camera, and putting the old ones back.</summary>
 public class ProjectUVTests
 {
     static Vector2[] OriginalUVs = { new Vector2(0, 0), new Vector2(1, 0), new Vector2(0, 1), new Vector2(1, 1) };

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 4: progress saved through GameControl and PlayerValuesToSave, loaded on the next run.</summary>
+/// <summary>Progress saved through GameControl and PlayerValuesToSave, loaded on the next run.</summary>
 public class SaveLoadTests
 {
     static void EnterChapterLevel(string scene, int chapter) =>

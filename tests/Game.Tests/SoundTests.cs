@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 16: music and sound triggers, managers and zones.</summary>
+/// <summary>Music and sound triggers, managers and zones.</summary>
 public class SoundTests
 {
     static AudioSource Source(string name, float volume, bool playing = false)

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: the split-screen wrap between the two views, and the split-screen camera teleport.</summary>
+/// <summary>The split-screen wrap between the two views, and the split-screen camera teleport.</summary>
 public class SplitScreenTests
 {
     static void LockAndRunRightUntilAWrap()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 14: character swap and gravity flips.</summary>
+/// <summary>Character swap and gravity flips.</summary>
 public class SwapAndGravityTests
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2 and 3: the title menu and the chapter select, driven by key presses.</summary>
+/// <summary>The title menu and the chapter select, driven by key presses.</summary>
 public class TitleMenuTests
 {
     static void LeaveLogo() => EngineHost.Tap("KeyboardEnter1", 20);

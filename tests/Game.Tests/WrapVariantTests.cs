@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 10: the foreground/background wrap and the character copies at the other edges.</summary>
+/// <summary>The foreground/background wrap and the character copies at the other edges.</summary>
 public class WrapVariantTests
 {
     static void LockAndRunRight(int frames)
