@@ -878,9 +878,8 @@ public class PlayerDeathControl:MonoBehaviour {
 	
 	/// <summary>
 	/// Waits 0.1 s and then for the end of a frame, then copies the whole screen into a new texture
-	/// and shows it on a prefab. The
-	/// prefab is placed at z -101 in front of SPCamera1 and parented to it, so it moves with the
-	/// camera. SPCamera1 must exist.
+	/// and shows it on a prefab. The prefab is placed at z -101 in front of SPCamera1 and parented
+	/// to it, so it moves with the camera. SPCamera1 must exist.
 	/// </summary>
 	public IEnumerator TakeSnapshot() {
 		yield return new WaitForSeconds(0.1f);
@@ -891,12 +890,11 @@ public class PlayerDeathControl:MonoBehaviour {
 		Texture2D texture = new Texture2D(UnityEngine.Screen.width, UnityEngine.Screen.height, TextureFormat.RGB24, true);
 		texture.ReadPixels(new Rect(0, 0, UnityEngine.Screen.width, UnityEngine.Screen.height), 0, 0);
 		texture.Apply ();
-		Texture2D snapshot = texture;
-		lastSnapshotTexture = snapshot;
+		lastSnapshotTexture = texture;
 		GameObject theCamera = GameObject.Find("SPCamera1");
 		GameObject instanceOfPrefab = Instantiate(deathScreenshotFade, new Vector3(theCamera.transform.position.x, theCamera.transform.position.y, -101), Quaternion.Euler(90, 180, 0)) as GameObject;
 		instanceOfPrefab.transform.parent = theCamera.transform;
-		instanceOfPrefab.GetComponent <Renderer>().material.mainTexture = snapshot;
+		instanceOfPrefab.GetComponent <Renderer>().material.mainTexture = texture;
 		instanceOfPrefab.GetComponent <Renderer>().material.shader = screenshotShader;
 		instanceScreenshot = instanceOfPrefab;
 	}
