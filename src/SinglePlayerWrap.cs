@@ -1354,8 +1354,8 @@ public class SinglePlayerWrap : MonoBehaviour
                     //Background and Foreground wrap
                     else if (backgroundForegroundWrap == true && noRToLWrap == false)
                     {
-                        // inForeground is toggled here, only when this direction is allowed. FixedUpdate's
-                        // light fade and ChangeLightCopyDistances both read this flag.
+                        // inForeground is toggled here, only when this direction is allowed.
+                        // FixedUpdate's light fade and ChangeLightCopyDistances both read this flag.
                         if (inForeground == true)
                         {
                             aboutToTeleportToPos.z = BGZ;
