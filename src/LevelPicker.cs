@@ -99,6 +99,8 @@ public class LevelPicker : MonoBehaviour {
    /// </summary>
    void OnLevelWasLoaded()
    {
+      // The camera of the newly loaded scene, found before the noise is placed in front of it.
+      theCamera = GameObject.Find("SPCamera1");
       if (!allowLevelPicking)
       {
          if (levelsBeforeAllowingPicking > 0)
@@ -122,11 +124,8 @@ public class LevelPicker : MonoBehaviour {
          {
             levelB = SceneManager.GetActiveScene().name;
          }
-         // Re-finds the camera of the newly loaded scene before placing the noise in front of it.
-         theCamera = GameObject.Find("SPCamera1");
          whiteNoiseInstance.transform.position = new Vector3(theCamera.transform.position.x, theCamera.transform.position.y, theCamera.transform.position.z + 10.0f);
       }
-      theCamera = GameObject.Find("SPCamera1");
    }
 
    public void ChangeToLevelA()

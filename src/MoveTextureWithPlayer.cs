@@ -66,9 +66,10 @@ public class MoveTextureWithPlayer : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+      theWatermark = GameObject.Find("Watermark");
       // The component turns itself off while this zoom-out mode is on. This lookup is skipped
       // when no Watermark object exists.
-      if (GameObject.Find("Watermark") != null && GameObject.Find("Watermark").GetComponent<NewGamePlusControl>().trailer02ZoomOutMode)
+      if (theWatermark != null && theWatermark.GetComponent<NewGamePlusControl>().trailer02ZoomOutMode)
       {
          enabled = false;
       }
@@ -80,7 +81,6 @@ public class MoveTextureWithPlayer : MonoBehaviour {
       }
       lerpTimePassed = 0;
 
-      theWatermark = GameObject.Find("Watermark");
       if (theWatermark != null)
       {
          // The split cameras are looked up only under New Game Plus with split screen. This reads

@@ -191,7 +191,7 @@ public class PauseManager : MonoBehaviour {
 			theSaveAndLoadManager = GameObject.Find("SaveAndLoadManager");
 		}
 		
-		if (theWatermark == null && GameObject.Find("Watermark") != null)
+		if (GameObject.Find("Watermark") != null)
 		{
 			theWatermark = GameObject.Find("Watermark");
 		}
@@ -207,11 +207,6 @@ public class PauseManager : MonoBehaviour {
 			{
 				dontAllowPausing = false;
 			}
-		}
-		
-		if (GameObject.Find("Watermark") != null)
-		{
-			theWatermark = GameObject.Find("Watermark");
 		}
 	}
 	
