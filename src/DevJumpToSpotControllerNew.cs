@@ -25,11 +25,11 @@ public class DevJumpToSpotControllerNew : MonoBehaviour {
 		if(theWatermark == null){
 			theWatermark = GameObject.Find ("Watermark");
 		}
-		// Jumping is allowed with no Watermark, or when either dev setting is not disabled.
+		// Jumping is allowed with no Watermark, or when neither dev setting is disabled.
 		if (Input.GetAxis ("KeyboardZ1") != 0) {
 			if(theWatermark == null) {
 				JumpToNextSpot();
-			} else if (theWatermark.GetComponent<Watermark>().disableDevTools == false || theWatermark.GetComponent<Watermark>().disableDevJump == false){
+			} else if (theWatermark.GetComponent<Watermark>().disableDevTools == false && theWatermark.GetComponent<Watermark>().disableDevJump == false){
 				JumpToNextSpot();
 			}
 		} else {

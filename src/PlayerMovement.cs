@@ -612,7 +612,7 @@ public class PlayerMovement : MonoBehaviour {
 		}
 
 		//turning on and off no clip
-		if (theWatermark.GetComponent<Watermark> ().disableDevTools == false || theWatermark == null || theWatermark.GetComponent<Watermark> ().disableNoClip == false) {
+		if ((theWatermark.GetComponent<Watermark> ().disableDevTools == false && theWatermark.GetComponent<Watermark> ().disableNoClip == false) || theWatermark == null) {
 			if (Input.GetAxis ("KeyboardTab") != 0) {
 				// noClipPressed allows only one toggle per press of Tab.
 				if (noClipPressed == false) {

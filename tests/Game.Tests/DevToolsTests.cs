@@ -63,7 +63,7 @@ public class DevToolsTests
     public void DevJumpSendsThePlayerToEachSpotInTurn()
     {
         TestGame.StartTitle();
-        EnableDevTools();
+        EnableDevTools().disableDevJump = false;
         TestLevel.Load(extra: () =>
         {
             var spots = new GameObject[2];
@@ -81,6 +81,26 @@ public class DevToolsTests
         Assert.Equal(10f, TestLevel.Player.transform.position.x, 1);
         EngineHost.Tap("KeyboardZ1", 1);
         Assert.Equal(10f, TestLevel.Player.transform.position.x, 1);
+    }
+
+    [Fact]
+    public void WithDevToolsDisabledNeitherDevJumpNorNoClipWork()
+    {
+        TestGame.StartTitle();
+        var w = TestGame.Find<Watermark>("Watermark");
+        w.disableDevJump = false;
+        w.disableNoClip = false;
+        TestLevel.Load(extra: () =>
+        {
+            var spot = TestLevel.Make("Spot0");
+            spot.transform.position = new Vector3(5, 0.5f, 0);
+            spot.AddComponent<DevJumpToSpotNew>();
+            TestLevel.Make("DevJump").AddComponent<DevJumpToSpotControllerNew>().devJumpToSpots = new[] { spot };
+        });
+        EngineHost.Tap("KeyboardZ1", 1);
+        Assert.Equal(0f, TestLevel.Player.transform.position.x, 1);
+        EngineHost.Tap("KeyboardTab", 2);
+        Assert.False(TestLevel.Player.GetComponent<PlayerMovement>().noClip);
     }
 
     [Fact]
