@@ -11,15 +11,14 @@ public class SplitScreenVertEndingTrigger : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// setToTrue wins; with neither flag set the bool is cleared, and setToFalse alone changes
-	/// nothing.
+	/// setToTrue wins, setToFalse clears the bool, and with neither flag set it is left as it is.
 	/// </summary>
 	void OnTriggerEnter (Collider other) {
 		if(other.gameObject.tag == "Player"){
 			if(setToTrue){
 				other.gameObject.GetComponent<SinglePlayerWrap>().endingSplitVertSpecial = true;
 			}
-			else if(!setToFalse){
+			else if(setToFalse){
 				other.gameObject.GetComponent<SinglePlayerWrap>().endingSplitVertSpecial = false;
 			}
 		}

@@ -42,6 +42,25 @@ public class SplitScreenTests
     }
 
     [Fact]
+    public void TheVerticalEndingTriggerSetsOrClearsItsFlagAndAPlainOneLeavesIt()
+    {
+        TestGame.StartTitle();
+        TestLevel.LoadSplit(extra: () =>
+        {
+            TestLevel.Trigger("Plain", 2).AddComponent<SplitScreenVertEndingTrigger>();
+            TestLevel.Trigger("Clear", 5).AddComponent<SplitScreenVertEndingTrigger>().setToFalse = true;
+        });
+        var wrap = TestLevel.Player.GetComponent<SinglePlayerWrap>();
+        wrap.endingSplitVertSpecial = true;
+        EngineHost.Press("KeyboardRight1");
+        for (int i = 0; i < 100 && TestLevel.Player.transform.position.x < 3; i++) EngineHost.Step();
+        Assert.True(wrap.endingSplitVertSpecial);
+        for (int i = 0; i < 100 && TestLevel.Player.transform.position.x < 6; i++) EngineHost.Step();
+        Assert.False(wrap.endingSplitVertSpecial);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void ACameraTeleportOnTheRightViewMovesThatCameraOnceUntilRespawn()
     {
         TestGame.StartTitle();
