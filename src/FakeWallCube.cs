@@ -32,7 +32,7 @@ public class FakeWallCube : MonoBehaviour
             thePlayer1 = GameObject.Find("Player1");
             thePlayer2 = GameObject.Find("Player2");
         }
-        else if(singlePlayerWall == true)
+        if(singlePlayerWall == true || theSPPlayer1 == null)
         {
             theSPPlayer1 = GameObject.Find("SPPlayer1");
         }
@@ -47,8 +47,8 @@ public class FakeWallCube : MonoBehaviour
 	
     void FixedUpdate ()
     {
-	    // The single-player reference is read even for multiplayer walls, so SPPlayer1 must exist
-	    // in the scene.
+	    // The single-player reference is read even for multiplayer walls, so Start looks up
+	    // SPPlayer1 for them too when the Inspector left it empty.
 	    if(theSPPlayer1.GetComponent<PlayerMovement>().cameraFrozen == true)
         {
             //don't destroy if frozen

@@ -61,6 +61,24 @@ public class PlayerTests
     }
 
     [Fact]
+    public void AFakeWallOfTheMultiplayerKindLastsOnlyWhileTheScreenIsLocked()
+    {
+        TestGame.StartTitle();
+        TestLevel.Load();
+        EngineHost.Press("KeyboardLeftCtrl1");
+        EngineHost.Step(3);
+        var wall = TestLevel.Make("FakeWall");
+        wall.AddComponent<FakeWallCube>().singlePlayerWall = false;
+        EngineHost.Step(3);
+        Assert.True(wall != null);
+        TestGame.NoErrors();
+        EngineHost.Release("KeyboardLeftCtrl1");
+        TestGame.Hold("KeyboardLeftCtrl1", 3);
+        EngineHost.Step(2);
+        Assert.True(wall == null);
+    }
+
+    [Fact]
     public void UnlockedTheCameraFollowsAndNothingWraps()
     {
         TestGame.StartTitle();
