@@ -709,10 +709,9 @@ public class Watermark : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Picks a size from the exact height/width ratio. 1920x1200 gives 0.625 (16:10), and 1920x1080
-	/// gives 0.5625 (16:9), which is left alone. Ratios are compared with exact float equality, so
-	/// 1366x768 gives 0.5622 and takes the fallback branch, where its width lands on 1366x768
-	/// again.
+	/// Picks a size from the height/width ratio. 1920x1200 gives 0.625 (16:10), and 1920x1080
+	/// gives 0.5625 (16:9), which is left alone. The 16:9 test allows a small margin, so 1366x768
+	/// (0.5622) is also left alone.
 	/// </summary>
 	void ChangeResolution()
 	{
@@ -796,7 +795,7 @@ public class Watermark : MonoBehaviour {
 				hadToForceWindowed = true;
 			}
 		} 
-		else if (currentResolution.y / currentResolution.x == 0.5625f) 
+		else if (Mathf.Abs (currentResolution.y / currentResolution.x - 0.5625f) < 0.01f) 
 		{
 			//this is a 16:9 device, nothing to change
 		} 

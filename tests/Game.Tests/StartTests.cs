@@ -42,4 +42,18 @@ public class StartTests
         Assert.Equal(1920, Screen.width);
         Assert.Equal(1080, Screen.height);
     }
+
+    [Fact]
+    public void ACommonSixteenByNineLaptopScreenKeepsItsSizeAndFullScreen()
+    {
+        TestGame.NewSave();
+        EngineHost.Reset();
+        Screen.width = 1366;
+        Screen.height = 768;
+        Screen.fullScreen = true;
+        TitleScene.Start();
+        EngineHost.Step(2);
+        Assert.Equal(1366, Screen.width);
+        Assert.True(Screen.fullScreen);
+    }
 }
