@@ -30,15 +30,22 @@ public class StartTests
         TestGame.NoErrors();
     }
 
-    [Fact]
-    public void AnUltrawideScreenGetsTheSixteenByNineSizeMadeForIt()
+    /// <summary>Starts the title on a fullscreen display of the given size.</summary>
+    static void StartOnScreen(int width, int height)
     {
         TestGame.NewSave();
         EngineHost.Reset();
-        Screen.width = 3440;
-        Screen.height = 1440;
+        Screen.width = width;
+        Screen.height = height;
+        Screen.fullScreen = true;
         TitleScene.Start();
         EngineHost.Step(2);
+    }
+
+    [Fact]
+    public void AnUltrawideScreenGetsTheSixteenByNineSizeMadeForIt()
+    {
+        StartOnScreen(3440, 1440);
         Assert.Equal(1920, Screen.width);
         Assert.Equal(1080, Screen.height);
     }
@@ -46,13 +53,7 @@ public class StartTests
     [Fact]
     public void ACommonSixteenByNineLaptopScreenKeepsItsSizeAndFullScreen()
     {
-        TestGame.NewSave();
-        EngineHost.Reset();
-        Screen.width = 1366;
-        Screen.height = 768;
-        Screen.fullScreen = true;
-        TitleScene.Start();
-        EngineHost.Step(2);
+        StartOnScreen(1366, 768);
         Assert.Equal(1366, Screen.width);
         Assert.True(Screen.fullScreen);
     }
